@@ -1,0 +1,14 @@
+using System;
+
+namespace SQLite
+{
+    [Flags]
+    public enum CreateFlags
+    {
+        None                = 0,
+        ImplicitPK          = 1,
+        ImplicitIndex       = 2,
+        AllImplicit         = ImplicitPK | ImplicitIndex,
+        AutoIncPK           = 4,
+    }
+}
