@@ -257,15 +257,15 @@ namespace GalreLia.Helpers
 
             switch (ctype)
             {
-                case ConstructionType.PLAFON_REGISTRABLE:
+                case ConstructionType.PlafonReticular:
                   return "Plafón Registrable";
-                case ConstructionType.PLAFON_CORRIDO:
+                case ConstructionType.PlafonCorrido:
                    return "Plafón Corrido";
-                case ConstructionType.MURO_INTERIOR:
+                case ConstructionType.MuroInt:
                     return "Muro Interior";
-                case ConstructionType.MURO_FACHADA:
+                case ConstructionType.MuroFachada:
                     return "Muro Fachada";
-                case ConstructionType.FORRADO:
+                case ConstructionType.ADPanel:
                     return "Sistema de Forrado";
                 default:
                     return string.Empty;

@@ -139,7 +139,7 @@ namespace GalreLia.Pages
 // Convert.ToInt32 does not throw here.
 var entry = new CalculationEntry
             {
-                CType = (int) GalreLia.Shared.ConstructionType.Plafon,
+                CType = (int) GalreLia.Shared.ConstructionType.PlafonCorrido,
                 PLCCantPan = Convert.ToInt32((cantCapas.Items[cantCapas.SelectedIndex]).ToString()),
                 PLCEspPan = PLCEspPan,
                 PLCTipoPan = PLCTipoPan,

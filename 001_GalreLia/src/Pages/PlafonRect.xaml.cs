@@ -117,7 +117,7 @@ namespace GalreLia.Pages
 			}
 
 			CalculationEntry ce = new CalculationEntry();
-			ce.CType = GalreLia.Shared.ViewModels.CalculationEntry.CalculationType.Recto;
+			ce.CType = (int) GalreLia.Shared.ConstructionType.PlafonReticular;
 			ce.longitudePlafone = longitude.Text;
 			ce.widthPlafone = width.Text;
 			// Convert.ToInt32 does not throw here because IsDataValid already required this text

@@ -28,7 +28,7 @@ namespace GalreLia.Pages
             viewModel = new CarouselViewModel(_ConstructionType, false);
 
             BindingContext = viewModel;
-            lblTitle.Text = _ConstructionType.GetFriendlyName().ToUpper();
+            lblTitle.Text = Util.GetFriendlyName(_ConstructionType).ToUpper();
 
 			pagesCarousel = CreatePagesCarousel();
 			var indicatorsContainer = CreatePagerIndicatorContainer();

@@ -10,7 +10,7 @@ namespace GalreLia.Service
 {
 	public class APIService
 	{
-		static string BaseUrl = "http://galrelia.example/api/calculator";
+		public static string BaseUrl = "http://galrelia.example/api/calculator";
 		/// <summary>
 		/// Posts the entry as JSON to BaseUrl and deserializes the reply. Any failure propagates to
 		/// the caller.

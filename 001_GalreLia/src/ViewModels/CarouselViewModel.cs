@@ -58,7 +58,7 @@ namespace GalreLia.ViewModels
 			}
 
 			// MuroInterior
-			if (_ConstructionType == ConstructionType.MuroInterior) {
+			if (_ConstructionType == ConstructionType.MuroInt) {
 				// The thumbnail list starts with three combined images and then has four singles
 				// (7 items). The full-size list has ten singles, so a thumbnail index cannot be
 				// used as a full-size index.
@@ -129,7 +129,7 @@ namespace GalreLia.ViewModels
 				}
 
 			// PlafonRegistrable
-			if (_ConstructionType == ConstructionType.PlafonRegistrable) {
+			if (_ConstructionType == ConstructionType.PlafonReticular) {
 				// The same names are used in both modes; only the suffix changes.
 				Pages = new List<CarouselItemViewModel> {
 					new CarouselItemViewModel { Title = "", Background = Xamarin.Forms.Color.White, ImageSource = "PlafonRegistrable01"+strThumb+".jpg" },

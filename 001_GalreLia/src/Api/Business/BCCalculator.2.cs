@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GalreLia.Api.Business
 {
-    public class BCCalculator
+    public partial class BCCalculator
     {
         /// <summary>
         /// Builds the material list for one interior partition from a single CalculationEntry.

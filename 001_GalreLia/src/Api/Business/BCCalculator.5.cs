@@ -8,7 +8,7 @@ namespace GalreLia.Api.Business
     /// Compatibility checks for a ceiling-panel order. Every method returns a status string instead
     /// of throwing, and any exception becomes "ERROR".
     /// </summary>
-    public class BCCalculator
+    public partial class BCCalculator
     {
         /// <summary>
         /// Returns "OK", "Disponible sobre pedido" or "ERROR". All values are compared as exact,

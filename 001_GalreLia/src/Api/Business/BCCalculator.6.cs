@@ -8,7 +8,7 @@ namespace GalreLia.Api.Business
     /// This is a stateless calculator: it turns one CalculationEntry into ceiling products and
     /// quantities and keeps nothing between calls.
     /// </summary>
-    public class BCCalculator
+    public partial class BCCalculator
     {
         /// <summary>
         /// Builds a new list on every call, holding one product per region whose computed quantity

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GalreLia.Shared.DataModel;
+using MaterialTypes = GalreLia.Shared.MaterialType;
 using GalreLia.Shared.ViewModels;
 using Xamarin.Forms;
 using System.Net.Http;
 using Newtonsoft.Json;
-using GalreLia.Api.DataAccess;
 #pragma warning disable CS0618, RECS0018, RECS0017, CS0219
 
 

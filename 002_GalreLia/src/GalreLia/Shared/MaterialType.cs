@@ -10,6 +10,7 @@ namespace GalreLia.Shared
         Aislamiento,
         Suspension,
         AnclajeColganteo,
-        Plafon
+        Plafon,
+        CF
     }
 }

@@ -1,0 +1,7 @@
+namespace GalreLia.Interfaces
+{
+	public interface ITabProvider
+	{
+		string ImageSource { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace GalreLia.Models
+{
+	public enum MenuType
+	{
+		Home,
+		Calculator,
+		MyCalculations,
+		Contact,
+		Help
+	}
+}
