@@ -18,9 +18,9 @@ namespace GalreLia.Tests
 		/// Starts the app and taps the calculator menu's entry; for "Muros Interiores" the alert's
 		/// answer chooses the form.
 		/// </summary>
-		public static T Open<T> (string entry, bool answer = true) where T : Page
+		public static T Open<T> (string entry, bool answer = true, string dataFolder = null) where T : Page
 		{
-			Driver.Start ();
+			Driver.Start (dataFolder);
 			Phone.AlertAnswer = answer;
 			Driver.TapText (Driver.Visible<PRMenu> (), entry);
 			return Driver.Visible<T> ();

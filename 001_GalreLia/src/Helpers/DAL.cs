@@ -70,8 +70,6 @@ namespace GalreLia.Helpers
 
             foreach (var product in products)
             {
-                product.ParentGUID = entry.GUID;
-                product.GUID = Guid.NewGuid().ToString().Replace("-", "");
                 await database.DeleteAsync(product);
             }
         }
