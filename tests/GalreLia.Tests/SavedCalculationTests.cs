@@ -11,7 +11,7 @@ namespace GalreLia.Tests
 {
 	public class SavedCalculationTests
 	{
-		static PLRResult ADPanelResult (string dataFolder = null) =>
+		public static PLRResult ADPanelResult (string dataFolder = null) =>
 			FormTests.FillADPanel (FormTests.Open<ADPanel> ("Muros Interiores", true, dataFolder));
 
 		static void Save (PLRResult result, string name)
