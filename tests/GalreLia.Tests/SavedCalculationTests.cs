@@ -11,9 +11,6 @@ namespace GalreLia.Tests
 {
 	public class SavedCalculationTests
 	{
-		public static PLRResult ADPanelResult (string dataFolder = null) =>
-			FormTests.FillADPanel (FormTests.Open<ADPanel> ("Muros Interiores", true, dataFolder));
-
 		static void Save (PLRResult result, string name)
 		{
 			Driver.Type (result, "calculationName", name);
@@ -31,12 +28,12 @@ namespace GalreLia.Tests
 		public void SavedCalculationsAreListedNewestFirstAndOpenAgain ()
 		{
 			var dataFolder = Driver.NewDataFolder ();
-			var result = ADPanelResult (dataFolder);
+			var result = Forms.ADPanelResult (dataFolder);
 			Save (result, "Casa");
 			Driver.WaitFor (() => Phone.Hud.Messages.Contains ("toast: Cálculo guardado correctamente"), "the saved toast");
 			Assert.False (result.FindByName<StackLayout> ("slSave").IsVisible);
 			result.Navigation.PopAsync ();
-			Save (FormTests.FillADPanel (Driver.Visible<ADPanel> ()), "Oficina");
+			Save (Forms.FillADPanel (Driver.Visible<ADPanel> ()), "Oficina");
 			Driver.WaitFor (() => Count<CalculationEntry> () == 2, "the second save");
 
 			Driver.Start (dataFolder);
@@ -49,14 +46,14 @@ namespace GalreLia.Tests
 
 			Driver.Tap (Rows (page).Children [1]);
 			var saved = Driver.Visible<PLRResult> ();
-			FormTests.AssertShows (saved, Entries.For (5));
+			Forms.AssertShows (saved, Entries.For (5));
 			Assert.False (saved.FindByName<StackLayout> ("slSave").IsVisible);
 		}
 
 		[Fact]
 		public void AnEmptyNameIsRefused ()
 		{
-			var result = ADPanelResult ();
+			var result = Forms.ADPanelResult ();
 
 			Save (result, "");
 
@@ -68,7 +65,7 @@ namespace GalreLia.Tests
 		[Fact]
 		public void DeleteAsksFirstAndTakesTheProductsAlong ()
 		{
-			Save (ADPanelResult (), "Casa");
+			Save (Forms.ADPanelResult (), "Casa");
 			Driver.WaitFor (() => Count<CalculationEntry> () == 1, "the save");
 			Driver.ChooseMenu ("Mis Cálculos");
 			var page = Driver.Visible<MyCalculations> ();

@@ -1,6 +1,9 @@
 using System.Linq;
 using GalreLia.ExtendedViews;
+using GalreLia.Helpers;
 using GalreLia.Pages;
+using GalreLia.Shared;
+using GalreLia.ViewModels;
 using GalreLia.Views;
 using Xamarin.Forms;
 using Xunit;
@@ -15,7 +18,7 @@ namespace GalreLia.Tests
 		[Fact]
 		public void ThumbnailsOpenTheTypesImagesWhosePagesAndDotsFollowEachOther ()
 		{
-			var result = SavedCalculationTests.ADPanelResult ();
+			var result = Forms.ADPanelResult ();
 			var thumbnails = Driver.Descendants (result).OfType<CarouselLayout> ().Single ();
 			Assert.Equal ("ADPanel03thumb.jpg", Images (thumbnails).First ());
 
@@ -33,6 +36,22 @@ namespace GalreLia.Tests
 
 			Driver.Tap (zoom.FindByName<View> ("btnClose"));
 			Assert.Same (result, Driver.Visible<PLRResult> ());
+		}
+
+		[Fact]
+		public void EachConstructionTypeHasItsNameAndImages ()
+		{
+			var names = new [] { "Muro Interior", "Plafón Corrido", "Plafón Registrable", "Muro Fachada", "Sistema de Forrado" };
+			for (int cType = 1; cType <= 5; cType++) {
+				var type = (ConstructionType) cType;
+				Assert.Equal (names [cType - 1], Util.GetFriendlyName (type));
+				foreach (var isThumb in new [] { true, false }) {
+					var viewModel = new CarouselViewModel (type, isThumb);
+					Assert.Same (viewModel.Pages.First (), viewModel.CurrentPage);
+					Assert.All (viewModel.Pages, page => Assert.Equal (isThumb, page.ImageSource.EndsWith ("thumb.jpg")));
+				}
+			}
+			Assert.Equal ("", Util.GetFriendlyName ((ConstructionType) 9));
 		}
 
 		static string[] Images (CarouselLayout carousel) =>
