@@ -14,7 +14,7 @@ namespace GalreLia.Host
 			var dataFolder = args.Length > 0 ? args [0] : Path.Combine (AppContext.BaseDirectory, "data");
 			var app = Phone.Start (dataFolder);
 			var root = (MasterDetailPage) app.MainPage;
-			var menu = root.Master.LogicalChildren.OfType<Layout<View>> ().First ().Children.OfType<ListView> ().First ();
+			var menu = ((StackLayout) ((ContentPage) root.Master).Content).Children.OfType<ListView> ().Single ();
 
 			Console.WriteLine (root.Master.Title);
 			foreach (PRMenuItem item in menu.ItemsSource)

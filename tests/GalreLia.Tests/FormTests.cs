@@ -1,11 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using GalreLia.Api.Business;
 using GalreLia.Host;
 using GalreLia.Pages;
 using GalreLia.Pages.Dialogs;
-using GalreLia.Shared.ViewModels;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;

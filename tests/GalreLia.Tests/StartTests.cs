@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using GalreLia.ExtendedViews;
 using GalreLia.Host;
