@@ -27,6 +27,8 @@ namespace GalreLia.Tests
 				Assert.Equal (BCCalculator.Calculate (wall).Products.Select (p => (p.Name, p.Quantity, p.Unit)),
 					result.Products.Select (p => (p.Name, p.Quantity, p.Unit)));
 				Assert.Empty (none.Products);
+				APIService.BaseUrl = service.Urls.Single () + "/api/missing";
+				await Assert.ThrowsAsync<HttpRequestException> (() => APIService.GetResult (wall));
 			} finally {
 				await service.StopAsync ();
 			}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using GalreLia.Host;
 using GalreLia.Pages;
@@ -46,12 +47,7 @@ namespace GalreLia.Tests
 		public void PlafonRegistrableGivesItsProducts ()
 		{
 			var form = Forms.Open<PlafonRect> ("Plafón Registrable");
-			Driver.Pick (form, "dimPlafon", ".61 x 1.22");
-			Driver.Pick (form, "tipoPlafon", "Acústicos");
-			Driver.Pick (form, "modPlafon", "Dune");
-			Driver.Type (form, "longitude", "4");
-			Driver.Type (form, "width", "3");
-			Driver.Type (form, "luminarias", "0");
+			Forms.FillPlafonRect (form, "3");
 
 			Forms.AssertShows (Forms.Calculate (form), Entries.For (3));
 		}
@@ -92,6 +88,43 @@ namespace GalreLia.Tests
 			Driver.Tap (wall.FindByName<Button> ("btnCalculate"));
 			Driver.WaitForAlert ("La combinación seleccionada no es válida. Intente con valores diferentes.");
 			Assert.Same (wall, Phone.VisiblePage);
+			Driver.Type (wall, "height", "alto");
+			Driver.Tap (wall.FindByName<Button> ("btnCalculate"));
+			Driver.WaitForAlert ("Datos de entrada erroneos");
+
+			var facade = Forms.Open<MuroFachada> ("Muros Fachada");
+			Forms.FillMuroFachada (facade, "0", "0.5");
+			Driver.Type (facade, "longitudF", "diez");
+			Driver.Tap (facade.FindByName<Button> ("btnCalculate"));
+			Driver.WaitForAlert ("Datos de entrada erroneos");
+
+			var ceiling = Forms.Open<PlafonRect> ("Plafón Registrable");
+			Forms.FillPlafonRect (ceiling, "tres");
+			Driver.Tap (ceiling.FindByName<Button> ("btnCalculate"));
+			Driver.WaitForAlert ("Datos de entrada erroneos");
+		}
+
+		[Fact]
+		public void FormsReadTheirOwnValuesInACommaCulture ()
+		{
+			var culture = CultureInfo.CurrentCulture;
+			var wallEntry = Entries.For (1);
+			wallEntry.WallHeight = "2,4";
+			var facadeEntry = Entries.For (4);
+			facadeEntry.MFWindows = 1;
+			try {
+				CultureInfo.CurrentCulture = new CultureInfo ("es-ES");
+				var wall = Forms.Open<MuroInterior> ("Muros Interiores", false);
+				Forms.FillMuroInterior (wall);
+				Driver.Type (wall, "height", "2,4");
+				Forms.AssertShows (Forms.Calculate (wall), wallEntry);
+
+				var facade = Forms.Open<MuroFachada> ("Muros Fachada");
+				Forms.FillMuroFachada (facade, "1", "0.5");
+				Forms.AssertShows (Forms.Calculate (facade), facadeEntry);
+			} finally {
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -42,6 +42,16 @@ namespace GalreLia.Tests
 			Driver.Pick (form, "blockSeparation", "1/2");
 		}
 
+		public static void FillPlafonRect (Page form, string width)
+		{
+			Driver.Pick (form, "dimPlafon", ".61 x 1.22");
+			Driver.Pick (form, "tipoPlafon", "Acústicos");
+			Driver.Pick (form, "modPlafon", "Dune");
+			Driver.Type (form, "longitude", "4");
+			Driver.Type (form, "width", width);
+			Driver.Type (form, "luminarias", "0");
+		}
+
 		public static PLRResult FillADPanel (ADPanel form)
 		{
 			Driver.Type (form, "height", "2.4");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GalreLia.Api.Business;
 using GalreLia.Styles;
 using Rg.Plugins.Popup.Extensions;
@@ -133,8 +134,8 @@ namespace GalreLia.Pages
                 MFHeightPisosF = heightPisosF.Text,
                 MFTipoJunta = TipoJuntaCF,
                 MFWindows = Convert.ToInt32(windows.Text),
-                MFDimensionIzq = Convert.ToDecimal(dimensionIzq.Items[dimensionIzq.SelectedIndex].ToString()),
-                MFDimensionDer = Convert.ToDecimal(dimensionDer.Items[dimensionDer.SelectedIndex].ToString())
+                MFDimensionIzq = Convert.ToDecimal(dimensionIzq.Items[dimensionIzq.SelectedIndex].ToString(), CultureInfo.InvariantCulture),
+                MFDimensionDer = Convert.ToDecimal(dimensionDer.Items[dimensionDer.SelectedIndex].ToString(), CultureInfo.InvariantCulture)
             };
 
             // An empty product list means the chosen combination has no result.
@@ -211,16 +212,16 @@ namespace GalreLia.Pages
                 return false;
             else
             {
-                // A missing selection or empty text fails earlier. Here the wall height and the
-                // floor height must parse as decimals, and the window count must parse as an
-                // integer.
+                // A missing selection or empty text fails earlier. Here the wall height, the length
+                // and the floor height must parse as decimals, and the window count must parse as
+                // an integer.
                 Es1decimal1 = decimal.TryParse(heightF.Text, out decimal1);
-                decimal.TryParse(longitudF.Text, out decimal2);
+                bool Es1decimal3 = decimal.TryParse(longitudF.Text, out decimal2);
                 Es1decimal2 = decimal.TryParse(heightPisosF.Text, out decimal5);
 
                 bool Es1Entero1 = int.TryParse(windows.Text, out int1);
 
-                if (Es1decimal1 && Es1decimal2 && Es1Entero1)
+                if (Es1decimal1 && Es1decimal2 && Es1decimal3 && Es1Entero1)
                 {
                     decimal5 = Convert.ToDecimal(heightPisosF.Text);
                     decimal1 = Convert.ToDecimal(heightF.Text);

@@ -4,6 +4,7 @@ using GalreLia.Pages.Dialogs;
 using GalreLia.Shared.ViewModels;
 using Rg.Plugins.Popup.Extensions;
 using System;
+using System.Globalization;
 using Xamarin.Forms;
 
 namespace GalreLia.Pages
@@ -172,14 +173,14 @@ namespace GalreLia.Pages
 			var calculationEntry = new CalculationEntry {
 				CType = 1,
 				MICantP1 = Convert.ToInt32 (cantCapas.Items [cantCapas.SelectedIndex].ToString ()),
-				MIEspP1 = Convert.ToDecimal (e1),
+				MIEspP1 = Convert.ToDecimal (e1, CultureInfo.InvariantCulture),
 				MITipoP1 = Tp1,
 				MICantB = Convert.ToInt32 (cantBast.Items [cantBast.SelectedIndex].ToString ()),
 				MITipoB = tipoPoste.Items [tipoPoste.SelectedIndex].ToString (),
-				MISepB = Convert.ToDecimal (sep),
+				MISepB = Convert.ToDecimal (sep, CultureInfo.InvariantCulture),
 				MIAisB = Tap1,
 				MICantP2 = Convert.ToInt32 (cantCapas2.Items [cantCapas2.SelectedIndex].ToString ()),
-				MIEspP2 = Convert.ToDecimal (e2),
+				MIEspP2 = Convert.ToDecimal (e2, CultureInfo.InvariantCulture),
 				MITipoP2 = Tp2,
 				WallHeight = height.Text,
 				WallLongitude = longitude.Text,
@@ -208,7 +209,7 @@ namespace GalreLia.Pages
 
 		/// <summary>
 		/// Returns false if any entry is empty or any picker has no selection. Otherwise, longitude
-		/// must parse as a decimal, and edges, doors and windows must parse as integers.
+		/// and height must parse as decimals, and edges, doors and windows must parse as integers.
 		/// </summary>
 		private bool IsDataValid ()
 		{
@@ -258,13 +259,13 @@ namespace GalreLia.Pages
 
 			//validamos los datos que sean números
 			var isWidthValid = decimal.TryParse (this.longitude.Text, out outputDecimal);
-			decimal.TryParse (this.height.Text, out outputDecimalHeight);
+			var isHeightValid = decimal.TryParse (this.height.Text, out outputDecimalHeight);
 			aristasIsNumeric = int.TryParse (aristas.Text, out outputAristas);
 			ventanasIsNumeric = int.TryParse (ventanas.Text, out outputVentanas);
 			puertasIsNumeric = int.TryParse (puertas.Text, out outputPuertas);
 
 
-			if (isWidthValid && aristasIsNumeric && ventanasIsNumeric && puertasIsNumeric) {
+			if (isWidthValid && isHeightValid && aristasIsNumeric && ventanasIsNumeric && puertasIsNumeric) {
 				return true;
 			}
 

@@ -309,12 +309,12 @@ namespace GalreLia.Pages
 			}
 
 			bool longitudeOk = decimal.TryParse (longitude.Text, out longitudeVal);
-			decimal.TryParse (width.Text, out wVal);
+			bool widthOk = decimal.TryParse (width.Text, out wVal);
 			bool luminariasOk = int.TryParse (luminarias.Text, out luminariasVal);
 
-			// True only when the length parses as a decimal and the fixture count parses as an
-			// integer.
-			if (longitudeOk && luminariasOk) {
+			// True only when the length and width parse as decimals and the fixture count parses
+			// as an integer.
+			if (longitudeOk && widthOk && luminariasOk) {
 				return true;
 			} else {
 				return false;

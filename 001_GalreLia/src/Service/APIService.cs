@@ -20,19 +20,21 @@ namespace GalreLia.Service
 			CalculationResult result = new CalculationResult();
 			try
 			{
-				var webClient = new HttpClient();
-
-				var httpContent = new StringContent(JsonConvert.SerializeObject(entry), 
+				using (var webClient = new HttpClient())
+				using (var httpContent = new StringContent(JsonConvert.SerializeObject(entry), 
 					                                    Encoding.UTF8,
-					                                    "application/json");
-				
-				var response = await webClient.PostAsync(BaseUrl, httpContent);
-
-				// Awaiting the continuation makes sure result is assigned before the return below.
-				await response.Content.ReadAsStringAsync().ContinueWith((readTask) =>
+					                                    "application/json"))
+				using (var response = await webClient.PostAsync(BaseUrl, httpContent))
 				{
-					 result = JsonConvert.DeserializeObject<CalculationResult>(readTask.Result);
-				});
+					// An error status is thrown as HttpRequestException, not read as a result.
+					response.EnsureSuccessStatusCode();
+
+					// Awaiting the continuation makes sure result is assigned before the return below.
+					await response.Content.ReadAsStringAsync().ContinueWith((readTask) =>
+					{
+						 result = JsonConvert.DeserializeObject<CalculationResult>(readTask.Result);
+					});
+				}
 
 			} catch(Exception ex)
 			{

@@ -900,7 +900,7 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "635PM26")
             {
-                numcanalesuperior6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalesuperior6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -932,7 +932,7 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PM26")
             {
-                numcanalesuperior9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalesuperior9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -964,7 +964,7 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "1524PM26")
             {
-                numcanalesuperior15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalesuperior15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -1167,8 +1167,6 @@ namespace GalreLia.Api.Business
                     cNumPlaca = 0;
                     cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numpfachadaf6q * cAreaTotalM2 + cPuertas * 2 + cVentanas * 2 + cAristas * 2) * cIcantregchic);
 
-                    // Unlike the PM26 and PV20 blocks, the facade blocks leave cNum_postes
-                    // unchanged.
                     if (cNumPlaca > 0)
                     {
                         iProduct = new PRProduct();
@@ -1177,6 +1175,7 @@ namespace GalreLia.Api.Business
                         iProduct.MaterialType = 2;
                         iProduct.Unit = "Pzas";
                         prdctoList.Add(iProduct);
+                        cNum_postes += cNumPlaca;
                     }
                 }
                 else
@@ -1212,6 +1211,7 @@ namespace GalreLia.Api.Business
                         iProduct.MaterialType = 2;
                         iProduct.Unit = "Pzas";
                         prdctoList.Add(iProduct);
+                        cNum_postes += cNumPlaca;
                     }
                 }
                 else
@@ -1247,6 +1247,7 @@ namespace GalreLia.Api.Business
                         iProduct.MaterialType = 2;
                         iProduct.Unit = "Pzas";
                         prdctoList.Add(iProduct);
+                        cNum_postes += cNumPlaca;
                     }
                 }
                 else
@@ -1261,7 +1262,7 @@ namespace GalreLia.Api.Business
             {
                 // The load track for PF20 types uses the same length, window and blocking formula
                 // as the PM26 tie tracks.
-                numcanalMf6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalMf6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -1294,7 +1295,7 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PF20")
             {
-                numcanalMf9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalMf9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -1326,7 +1327,7 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "1524PF20")
             {
-                numcanalMf15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalMf15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -1732,8 +1733,7 @@ namespace GalreLia.Api.Business
             if (cTip_Omega == "635PF20" || cTip_Omega == "920PF20" || cTip_Omega == "1524PF20")
             {
                 // Self-drilling extra-flat screws use the Framer formula (4 per stud, blocking, 20
-                // per window, 12 per door) for the PF20 types. cNum_postes holds only PM26 and
-                // PV20 studs.
+                // per window, 12 per door) for the PF20 types.
                 numchicochicotorni = cNum_postes * 4;
                 if (cBlocks == "SI")
                 {

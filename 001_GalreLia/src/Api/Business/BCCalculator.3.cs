@@ -86,7 +86,7 @@ namespace GalreLia.Api.Business
                 }
                 else
                 {
-                    validacion = "DATO INVALIDO";
+                    return "DATO INVALIDO";
                 }
 
                 if (decLong > 0)
@@ -95,7 +95,7 @@ namespace GalreLia.Api.Business
                 }
                 else
                 {
-                    validacion = "DATO INVALIDO";
+                    return "DATO INVALIDO";
                 }
 
                 if (decEsp > 0)
@@ -104,7 +104,7 @@ namespace GalreLia.Api.Business
                 }
                 else
                 {
-                    validacion = "DATO INVALIDO";
+                    return "DATO INVALIDO";
                 }
 
                 if (intCantPuer >= 0)
@@ -113,7 +113,7 @@ namespace GalreLia.Api.Business
                 }
                 else
                 {
-                    validacion = "DATO INVALIDO";
+                    return "DATO INVALIDO";
                 }
                 if (intCantVent >= 0)
                 {
@@ -121,7 +121,7 @@ namespace GalreLia.Api.Business
                 }
                 else
                 {
-                    validacion = "DATO INVALIDO";
+                    return "DATO INVALIDO";
                 }
                 //################################
 
@@ -486,7 +486,7 @@ namespace GalreLia.Api.Business
                     if (decSepSusp > Convert.ToDecimal(40.6) & strTipoPan == "PB")
                     { validacion = "SEPARACION ENTRE LISTONES INCORRECTA"; }
                     else
-                    if (decSepSusp > Convert.ToDecimal(40.6) & decEspPan == Convert.ToDecimal(12.7) & (strTipoPan == "R" | strTipoPan == "LR" | strTipoPan == "FR" | strTipoPan == "RH" | strTipoPan == "RFC" | strTipoPan == "RFX" | strTipoPan == "RE" | strTipoPan == "MR"))
+                    if (decSepSusp > Convert.ToDecimal(40.6) & decEspPan == Convert.ToDecimal(12.7) & (strTipoPan == "R" | strTipoPan == "LR" | strTipoPan == "RF" | strTipoPan == "RH" | strTipoPan == "RFC" | strTipoPan == "RFX" | strTipoPan == "RE" | strTipoPan == "MR"))
                     { validacion = "SEPARACION ENTRE LISTONES INCORRECTA"; }
 
 

@@ -234,7 +234,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && (TipPanCF == "PB") && (CuantificarCF == "SI"))
+    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && (TipPanCF == "PBF") && (CuantificarCF == "SI"))
     {
         cantidad = m2_area / pza_cfFachada_m2 * CantPanCF;
     }
@@ -1421,7 +1421,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         // && binds tighter than ||, so this reads as "Muro Tapón, or (Muro Cortina and the
         // TipBasCF test)".
-        if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" || TipBasCF != "920PF20"))
+        if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" && TipBasCF != "920PF20"))
         {
             if (SepFach == System.Convert.ToDecimal(61))
             {
@@ -1439,7 +1439,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
             else { cantidad = totalPanelesCF * 44; }
         }
     }
-    else if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" || TipBasCF != "920PF20"))
+    else if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" && TipBasCF != "920PF20"))
     {
         if (SepFach == System.Convert.ToDecimal(61))
         {
@@ -1953,7 +1953,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         cantidad = m2_area;
     }
-    else if (TipoPostFach != "920PV18" && TipoPostFach != "920PF20" && AisCF == "FV" && CuantificarCF == "SI" && TipoEstFach == "Muro Tapón" && TipoPostFach != "410PF20" && TipoPostFach != "1524PV18" && TipoPostFach != "1524PV20" && TipoPostFach != "1524PV14")
+    else if (TipoPostFach != "920PV18" && TipoPostFach != "920PF20" && AisCF == "FV" && CuantificarCF == "SI" && TipoEstFach == "Muro Tapón" && TipoPostFach != "410PF20" && TipoPostFach != "1524PV18" && TipoPostFach != "1524PV20" && TipoPostFach != "1524PV14" && TipoPostFach != "1524PF20")
     {
         cantidad = m2_area;
     }
@@ -1983,7 +1983,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         cantidad = m2_area;
     }
-    else if (TipoPostFach != "635PV18" && TipoPostFach != "635PF20" && AisCF == "FV" && CuantificarCF == "SI" && TipoEstFach == "Muro Tapón" && TipoPostFach != "410PF20" && TipoPostFach != "1524PV18" && TipoPostFach != "1524PV20" && TipoPostFach != "1524PV14")
+    else if (TipoPostFach != "635PV18" && TipoPostFach != "635PF20" && AisCF == "FV" && CuantificarCF == "SI" && TipoEstFach == "Muro Tapón" && TipoPostFach != "410PF20" && TipoPostFach != "1524PV18" && TipoPostFach != "1524PV20" && TipoPostFach != "1524PV14" && TipoPostFach != "1524PF20")
     {
         cantidad = m2_area;
     }

@@ -224,49 +224,48 @@ namespace GalreLia.Api.Business
                 BSolida = Convert.ToString(entry.SolidBlocks);
                 BSeparation = Convert.ToString(entry.BlockSeparation);
 
-                // Each check below assigns resultado again, so the value returned is the one left
-                // by the last check.
+                // The first check that fails returns its message; "OK" is left only when all pass.
                 if (Height > 0)
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 if (Length > 0)
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 if (Finish >= 0 && Finish <= 5)
                     resultado = "OK";
                 else
-                    resultado = "Nivel inexistente";
+                    return "Nivel inexistente";
 
                 if (Aristas >= 0)
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 if (Counter1 >= 0)
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 if (Counter2 >= 0)
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 if (BSolida == "SI" || BSolida == "NO")
                     resultado = "OK";
                 else
-                    resultado = "DATO INVALIDO";
+                    return "DATO INVALIDO";
 
                 // The separation is accepted as fraction text or its decimal form.
                 // "0.333333333333333" matches only that exact string.
                 if (BSeparation == "1/2" || BSeparation == "1/3" || BSeparation == "0.5" || (BSeparation == "0.333333333333333"))
                     resultado = "OK";
                 else
-                    resultado = "Separación no identificada";
+                    return "Separación no identificada";
             }
 
             catch
