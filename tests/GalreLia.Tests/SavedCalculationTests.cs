@@ -17,6 +17,16 @@ namespace GalreLia.Tests
 			Driver.Tap (result.FindByName<Button> ("btnSave"));
 		}
 
+		/// <summary>
+		/// Saves, then waits until the save has ended as the user sees it: the last product is
+		/// written before the page hides its save form.
+		/// </summary>
+		static void SaveAndWait (PLRResult result, string name)
+		{
+			Save (result, name);
+			Driver.WaitFor (() => !result.FindByName<StackLayout> ("slSave").IsVisible, "the save to end");
+		}
+
 		static Layout<View> Rows (MyCalculations page) => page.FindByName<StackLayout> ("tableResult");
 
 		static string[] RowTexts (View row) => Driver.Descendants (row).OfType<Label> ().Select (label => label.Text).ToArray ();
@@ -29,11 +39,11 @@ namespace GalreLia.Tests
 		{
 			var dataFolder = Driver.NewDataFolder ();
 			var result = Forms.ADPanelResult (dataFolder);
-			Save (result, "Casa");
+			SaveAndWait (result, "Casa");
 			Driver.WaitFor (() => Phone.Hud.Messages.Contains ("toast: Cálculo guardado correctamente"), "the saved toast");
 			Assert.False (result.FindByName<StackLayout> ("slSave").IsVisible);
 			result.Navigation.PopAsync ();
-			Save (Forms.FillADPanel (Driver.Visible<ADPanel> ()), "Oficina");
+			SaveAndWait (Forms.FillADPanel (Driver.Visible<ADPanel> ()), "Oficina");
 			Driver.WaitFor (() => Count<CalculationEntry> () == 2, "the second save");
 
 			Driver.Start (dataFolder);
@@ -65,7 +75,7 @@ namespace GalreLia.Tests
 		[Fact]
 		public void DeleteAsksFirstAndTakesTheProductsAlong ()
 		{
-			Save (Forms.ADPanelResult (), "Casa");
+			SaveAndWait (Forms.ADPanelResult (), "Casa");
 			Driver.WaitFor (() => Count<CalculationEntry> () == 1, "the save");
 			Driver.ChooseMenu ("Mis Cálculos");
 			var page = Driver.Visible<MyCalculations> ();
