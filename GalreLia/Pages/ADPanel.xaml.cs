@@ -46,8 +46,8 @@ namespace GalreLia.Pages
 					ADPAltura = Convert.ToDecimal (height.Text),
 					ADPLongitud = Convert.ToDecimal (longitude.Text),
 					ADPEsp = Convert.ToDecimal(adEspSelected),
-					DoorCount = Convert.ToInt32(0),
-					WindowCount = Convert.ToInt32(0)
+					DoorCount = 0,
+					WindowCount = 0
 				};
 
 				var result = BCCalculator.Calculate(entrada);

@@ -102,14 +102,14 @@ namespace GalreLia.Pages
 
             //Palabra Separacion de Apoyo Carcaza(parametro para @SepBasCF)
             if (sepFach.Items[sepFach.SelectedIndex].ToString().Substring(0, 4) == "30.5")
-                distanciaConvert = Convert.ToDecimal(30.48);
+                distanciaConvert = 30.48M;
             // Only the start of each label is compared. The 30.5 cm label is sent as 30.48, which
             // is 12 in × 2.54, while 40.6 and 61 are sent as written. A label that matches none of
             // these leaves the spacing at 0.
             if (sepFach.Items[sepFach.SelectedIndex].ToString().Substring(0, 4) == "40.6")
-                distanciaConvert = Convert.ToDecimal(40.6);
+                distanciaConvert = 40.6M;
             if (sepFach.Items[sepFach.SelectedIndex].ToString().Substring(0, 2) == "61")
-                distanciaConvert = Convert.ToDecimal(61);
+                distanciaConvert = 61M;
 
             //MuroFachada toma en cuenta Derecha e Izquierda como sentidos opuestos, no norte-sur.
             Shared.ViewModels.CalculationEntry Entrada = new Shared.ViewModels.CalculationEntry
@@ -122,12 +122,12 @@ namespace GalreLia.Pages
                 MFSepFach = distanciaConvert,
                 MFPostMedEntFach = PostMedEntFach,
                 MFCuantificarCF = CuantificarCF,
-                MFCantPanCF = Convert.ToInt32("1"),
-                MFEspPanCF = Convert.ToDecimal(12.7),
+                MFCantPanCF = 1,
+                MFEspPanCF = 12.7M,
                 MFTipPanCF = TipPanCF,
-                MFCantBasCF = Convert.ToInt32("1"),
+                MFCantBasCF = 1,
                 MFTipBasCF ="920PM26",
-                MFSepBasCF = Convert.ToDecimal("61"),
+                MFSepBasCF = 61M,
                 MFAisCF = AislamientoCF,
                 MFHeightF = heightF.Text,
                 MFLongitudF = longitudF.Text,

@@ -115,21 +115,21 @@ namespace GalreLia.Pages
             // the two-character prefix and gives 61m.
             if ((sepSuspension.Items[sepSuspension.SelectedIndex]).ToString().Substring(0,4) == "40.6")
             {
-                PLCSepSusp = Convert.ToDecimal(40.6);
+                PLCSepSusp = 40.6M;
             }
             if ((sepSuspension.Items[sepSuspension.SelectedIndex]).ToString().Substring(0, 2) == "61")
             {
-                PLCSepSusp = Convert.ToDecimal(61);
+                PLCSepSusp = 61M;
             }
             // Thickness items must start with "12.7" or "15.9". Anything else leaves PLCEspPan at
             // 0.
             if((espPanel.Items[espPanel.SelectedIndex]).ToString().Substring(0,4) == "12.7")
             {
-                PLCEspPan = Convert.ToDecimal(12.7);
+                PLCEspPan = 12.7M;
             }
             if((espPanel.Items[espPanel.SelectedIndex]).ToString().Substring(0, 4) == "15.9")
             {
-                PLCEspPan = Convert.ToDecimal(15.9);
+                PLCEspPan = 15.9M;
             }
 
             PLCAisSusp = "FV"; //Siempre es FV

@@ -345,11 +345,11 @@ namespace GalreLia.Api.Business
 
                 // Decimal equality ignores trailing zeros, so 15.90 matches 15.9. Thickness 15.9
                 // is accepted only with RHX, and 12.7 only with RH.
-                if (strTipoPanel == "RHX" && decEspPanel == Convert.ToDecimal(15.9))
+                if (strTipoPanel == "RHX" && decEspPanel == 15.9M)
                 {
                     validacion = "OK";
                 }
-                else if (strTipoPanel == "RH" && decEspPanel == Convert.ToDecimal(12.7))
+                else if (strTipoPanel == "RH" && decEspPanel == 12.7M)
                 {
                     validacion = "OK";
                 }
@@ -414,10 +414,10 @@ namespace GalreLia.Api.Business
                     // Every nested test must pass to reach "OK". The first one that fails leaves
                     // "ERROR".
                     if (intCantPan >= 1 & intCantPan <= 2)
-                        if (decEspPan == Convert.ToDecimal(15.9) | decEspPan == Convert.ToDecimal(12.7) | decEspPan == Convert.ToDecimal(6.4))
+                        if (decEspPan == 15.9M | decEspPan == 12.7M | decEspPan == 6.4M)
                             if (strTipoPan == "CR" | strTipoPan == "R" | strTipoPan == "LR" | strTipoPan == "RF" | strTipoPan == "RFX" | strTipoPan == "RFC" | strTipoPan == "PBF" | strTipoPan == "RH" | strTipoPan == "RHX" | strTipoPan == "DG" | strTipoPan == "PB" | strTipoPan == "RE" | strTipoPan == "REX" | strTipoPan == "MR")
                                 if (strTipoSusp == "CL26" | strTipoSusp == "CL20")
-                                    if (decSepSusp == Convert.ToDecimal(40.6) | decSepSusp == Convert.ToDecimal(61))
+                                    if (decSepSusp == 40.6M | decSepSusp == 61M)
                                         if (strAislSusp == "FV" | strAislSusp == " " | strAislSusp == "0")
                                             if (strTipoSusp2 == "C22" & intCantSusp2 == 122)
                                                 validacion = "OK";
@@ -473,7 +473,7 @@ namespace GalreLia.Api.Business
                     validacion = " ";
                 }
                 else
-                if (intCantPan > 1 & strTipoPan == "PB" | intCantPan > 1 & strTipoPan == "PB" | decEspPan == Convert.ToDecimal(15.9) & strTipoPan == "CR")
+                if (intCantPan > 1 & strTipoPan == "PB" | intCantPan > 1 & strTipoPan == "PB" | decEspPan == 15.9M & strTipoPan == "CR")
                 {
                     // & binds tighter than |. This rejects more than one board of type PB, and it
                     // rejects CR at 15.9.
@@ -483,10 +483,10 @@ namespace GalreLia.Api.Business
                 { //REGLAS PARA LISTON
                     // The rules below run in order and the first match wins, so spacing is checked
                     // before the suspension profile. PB is limited to 40.6 at any thickness.
-                    if (decSepSusp > Convert.ToDecimal(40.6) & strTipoPan == "PB")
+                    if (decSepSusp > 40.6M & strTipoPan == "PB")
                     { validacion = "SEPARACION ENTRE LISTONES INCORRECTA"; }
                     else
-                    if (decSepSusp > Convert.ToDecimal(40.6) & decEspPan == Convert.ToDecimal(12.7) & (strTipoPan == "R" | strTipoPan == "LR" | strTipoPan == "RF" | strTipoPan == "RH" | strTipoPan == "RFC" | strTipoPan == "RFX" | strTipoPan == "RE" | strTipoPan == "MR"))
+                    if (decSepSusp > 40.6M & decEspPan == 12.7M & (strTipoPan == "R" | strTipoPan == "LR" | strTipoPan == "RF" | strTipoPan == "RH" | strTipoPan == "RFC" | strTipoPan == "RFX" | strTipoPan == "RE" | strTipoPan == "MR"))
                     { validacion = "SEPARACION ENTRE LISTONES INCORRECTA"; }
 
 
@@ -581,9 +581,8 @@ namespace GalreLia.Api.Business
 
 
                 // Height 0 passes, as do heights of 0.3 and above. Anything in between, or
-                // negative, gets the critical plenum message. Convert.ToDecimal(0.3) is exactly
-                // 0.3.
-                if (decAltura >= Convert.ToDecimal(0.3) | decAltura == 0)
+                // negative, gets the critical plenum message.
+                if (decAltura >= 0.3M | decAltura == 0)
                 {
                     validacion = "OK";
                 }

@@ -96,7 +96,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     // Gross wall area in m², before any opening deduction.
     m2_area = HeightF * LongitudF;
     // Area of one 1.22 × 2.44 m board; Convert.ToDecimal of the double gives exactly 2.9768.
-    pza_cfFachada_m2 = System.Convert.ToDecimal(2.97680); //Panel 1.22 x 2.44 = 2.976800 m2
+    pza_cfFachada_m2 = 2.9768M; //Panel 1.22 x 2.44 = 2.976800 m2
 
     //CALCULO DE CF
 
@@ -105,7 +105,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && (TipPanCF == "R") && (CuantificarCF == "SI"))
+    if ((EspPanCF == 12.7M) && (TipPanCF == "R") && (CuantificarCF == "SI"))
     {
         // Net area over board area, times the number of layers. Example: a 3 × 10 m wall with 2
         // openings of 1.2 × 1.5 m gives (30 − 3.6) ÷ 2.9768 = 8.87, so 9 boards for one layer.
@@ -139,7 +139,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && (TipPanCF == "PB") && (CuantificarCF == "SI"))
+    if ((EspPanCF == 12.7M) && (TipPanCF == "PB") && (CuantificarCF == "SI"))
     {
         // Uses gross area for each layer; the opening deduction and returns come only from the
         // cantidadAdic term below.
@@ -149,7 +149,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
 
     // This extra term depends on PanelFach and SepFach, not on TipPanCF or CuantificarCF, so it
     // can list panels even when CF is not being quantified.
-    if ((SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48)) && (PanelFach == "Permabase"))
+    if ((SepFach == 40.6M || SepFach == 30.48M) && (PanelFach == "Permabase"))
     {
         decimal espesorA = 0.0m;
         decimal espesorB = 0.0m;
@@ -163,19 +163,19 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             // Depths are in metres and match the post width in the code; any unlisted post leaves
             // the depth at 0.
-            espesorA = System.Convert.ToDecimal(0.0410);
+            espesorA = 0.041M;
         }
         else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0635);
+            espesorA = 0.0635M;
         }
         else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18")
         {
-            espesorA = System.Convert.ToDecimal(0.0920);
+            espesorA = 0.092M;
         }
         else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PF20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14")
         {
-            espesorA = System.Convert.ToDecimal(0.1524);
+            espesorA = 0.1524M;
         }
         else
         {
@@ -188,15 +188,15 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (TipBasCF == "410PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0410);
+                espesorB = 0.041M;
             }
             else if (TipBasCF == "635PF20" || TipBasCF == "635PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0635);
+                espesorB = 0.0635M;
             }
             else if (TipBasCF == "920PF20" || TipBasCF == "920PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0920);
+                espesorB = 0.092M;
             }
             else
             {
@@ -234,13 +234,13 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && (TipPanCF == "PBF") && (CuantificarCF == "SI"))
+    if ((EspPanCF == 12.7M) && (TipPanCF == "PBF") && (CuantificarCF == "SI"))
     {
         cantidad = m2_area / pza_cfFachada_m2 * CantPanCF;
     }
     else { cantidad = 0; }
 
-    if ((SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48)) && (PanelFach == "PBF") && (EspPanCF == System.Convert.ToDecimal(12.70)))
+    if ((SepFach == 40.6M || SepFach == 30.48M) && (PanelFach == "PBF") && (EspPanCF == 12.7M))
     {
         decimal espesorA = 0.0m;
         decimal espesorB = 0.0m;
@@ -251,19 +251,19 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         }
         else if (TipoPostFach == "410PF20") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0410);
+            espesorA = 0.041M;
         }
         else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0635);
+            espesorA = 0.0635M;
         }
         else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18")
         {
-            espesorA = System.Convert.ToDecimal(0.0920);
+            espesorA = 0.092M;
         }
         else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PF20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14")
         {
-            espesorA = System.Convert.ToDecimal(0.1524);
+            espesorA = 0.1524M;
         }
         else
         {
@@ -274,15 +274,15 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (TipBasCF == "410PM26" || TipBasCF == "410PF20")
             {
-                espesorB = System.Convert.ToDecimal(0.0410);
+                espesorB = 0.041M;
             }
             else if (TipBasCF == "635PF20" || TipBasCF == "635PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0635);
+                espesorB = 0.0635M;
             }
             else if (TipBasCF == "920PF20" || TipBasCF == "920PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0920);
+                espesorB = 0.092M;
             }
             else
             {
@@ -317,7 +317,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && TipPanCF == "DG" && CuantificarCF == "SI")
+    if ((EspPanCF == 12.7M) && TipPanCF == "DG" && CuantificarCF == "SI")
     {
         cantidad = m2_area / pza_cfFachada_m2 * CantPanCF;
     }
@@ -326,7 +326,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         cantidad = 0;
     }
 
-    if ((SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48)) && (PanelFach == "Dens Glass"))
+    if ((SepFach == 40.6M || SepFach == 30.48M) && (PanelFach == "Dens Glass"))
     {
         decimal espesorA = 0.0m;
         decimal espesorB = 0.0m;
@@ -337,19 +337,19 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         }
         else if (TipoPostFach == "410PF20") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0410);
+            espesorA = 0.041M;
         }
         else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0635);
+            espesorA = 0.0635M;
         }
         else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18")
         {
-            espesorA = System.Convert.ToDecimal(0.0920);
+            espesorA = 0.092M;
         }
         else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PF20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14")
         {
-            espesorA = System.Convert.ToDecimal(0.1524);
+            espesorA = 0.1524M;
         }
         else
         {
@@ -360,15 +360,15 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (TipBasCF == "410PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0410);
+                espesorB = 0.041M;
             }
             else if (TipBasCF == "635PF20" || TipBasCF == "635PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0635);
+                espesorB = 0.0635M;
             }
             else if (TipBasCF == "920PF20" || TipBasCF == "920PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0920);
+                espesorB = 0.092M;
             }
             else
             {
@@ -404,7 +404,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && TipPanCF == "RE" && CuantificarCF == "SI")
+    if ((EspPanCF == 12.7M) && TipPanCF == "RE" && CuantificarCF == "SI")
     {
         cantidad = m2_area / pza_cfFachada_m2 * CantPanCF;
     }
@@ -414,7 +414,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     }
 
     // Exterior boards also accept 61 cm spacing, unlike the Permabase and Glass boards.
-    if ((SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48) || SepFach == System.Convert.ToDecimal(61.00)) && (PanelFach == "Resistente al Exterior C"))
+    if ((SepFach == 40.6M || SepFach == 30.48M || SepFach == 61M) && (PanelFach == "Resistente al Exterior C"))
     {
         decimal espesorA = 0.0m;
         decimal espesorB = 0.0m;
@@ -425,19 +425,19 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         }
         else if (TipoPostFach == "410PF20") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0410);
+            espesorA = 0.041M;
         }
         else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0635);
+            espesorA = 0.0635M;
         }
         else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18")
         {
-            espesorA = System.Convert.ToDecimal(0.0920);
+            espesorA = 0.092M;
         }
         else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14")
         {
-            espesorA = System.Convert.ToDecimal(0.1524);
+            espesorA = 0.1524M;
         }
         else
         {
@@ -448,15 +448,15 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (TipBasCF == "410PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0410);
+                espesorB = 0.041M;
             }
             else if (TipBasCF == "635PF20" || TipBasCF == "635PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0635);
+                espesorB = 0.0635M;
             }
             else if (TipBasCF == "920PF20" || TipBasCF == "920PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0920);
+                espesorB = 0.092M;
             }
             else
             {
@@ -491,7 +491,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if ((EspPanCF == System.Convert.ToDecimal(12.70)) && TipPanCF == "REX" && CuantificarCF == "SI")
+    if ((EspPanCF == 12.7M) && TipPanCF == "REX" && CuantificarCF == "SI")
     {
         cantidad = m2_area / pza_cfFachada_m2 * CantPanCF;
     }
@@ -500,7 +500,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         cantidad = 0;
     }
 
-    if ((SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48) || SepFach == System.Convert.ToDecimal(61.00)) && (PanelFach == "Resistente al Exterior X"))
+    if ((SepFach == 40.6M || SepFach == 30.48M || SepFach == 61M) && (PanelFach == "Resistente al Exterior X"))
     {
         decimal espesorA = 0.0m;
         decimal espesorB = 0.0m;
@@ -511,19 +511,19 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         }
         else if (TipoPostFach == "410PF20") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0410);
+            espesorA = 0.041M;
         }
         else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") //Neto
         {
-            espesorA = System.Convert.ToDecimal(0.0635);
+            espesorA = 0.0635M;
         }
         else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18")
         {
-            espesorA = System.Convert.ToDecimal(0.0920);
+            espesorA = 0.092M;
         }
         else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14")
         {
-            espesorA = System.Convert.ToDecimal(0.1524);
+            espesorA = 0.1524M;
         }
         else
         {
@@ -534,15 +534,15 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (TipBasCF == "410PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0410);
+                espesorB = 0.041M;
             }
             else if (TipBasCF == "635PF20" || TipBasCF == "635PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0635);
+                espesorB = 0.0635M;
             }
             else if (TipBasCF == "920PF20" || TipBasCF == "920PM26")
             {
-                espesorB = System.Convert.ToDecimal(0.0920);
+                espesorB = 0.092M;
             }
             else
             {
@@ -583,13 +583,13 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         // This region and the next split on 2.44 m, so for a given stud type only one of the two
         // lengths is listed.
-        if (HeightPisosF <= System.Convert.ToDecimal(2.44))
+        if (HeightPisosF <= 2.44M)
         {
             // Studs per m² for each spacing. Exact decimal matches are required, and an unmatched
             // SepBasCF leaves the rate at 0.
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.7210623); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(1.05944844); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.39460651); }
+            if (SepBasCF == 61M) { cantidad = 0.7210623M; }
+            else if (SepBasCF == 40.6M) { cantidad = 1.05944844M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.39460651M; }
 
             // Adds 2 studs per opening, then multiplies by frame count. Example: 1.05944844 × 30 =
             // 31.78, + 4 = 35.78, so 36 studs for one frame.
@@ -620,11 +620,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "410PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        if (HeightPisosF > System.Convert.ToDecimal(2.44))
+        if (HeightPisosF > 2.44M)
         {
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.5874899220639610); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(0.8575587498990550); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.1256852114797100); }
+            if (SepBasCF == 61M) { cantidad = 0.587489922063961M; }
+            else if (SepBasCF == 40.6M) { cantidad = 0.857558749899055M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.12568521147971M; }
 
             cantidadAdic = ((cantidad) * (m2_area) + Windows * 2) * CantBasCF;
         }
@@ -653,11 +653,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "635PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        if (HeightPisosF <= System.Convert.ToDecimal(2.44))
+        if (HeightPisosF <= 2.44M)
         {
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.7210623); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(1.05944844); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.39460651); }
+            if (SepBasCF == 61M) { cantidad = 0.7210623M; }
+            else if (SepBasCF == 40.6M) { cantidad = 1.05944844M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.39460651M; }
 
             cantidadAdic = ((cantidad) * (m2_area) + Windows * 2) * CantBasCF;
         }
@@ -686,11 +686,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "635PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        if (HeightPisosF > System.Convert.ToDecimal(2.44))
+        if (HeightPisosF > 2.44M)
         {
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.5874899220639610); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(0.8575587498990550); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.1256852114797100); }
+            if (SepBasCF == 61M) { cantidad = 0.587489922063961M; }
+            else if (SepBasCF == 40.6M) { cantidad = 0.857558749899055M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.12568521147971M; }
 
             cantidadAdic = ((cantidad) * (m2_area) + Windows * 2) * CantBasCF;
         }
@@ -719,11 +719,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "920PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        if (HeightPisosF <= System.Convert.ToDecimal(2.44))
+        if (HeightPisosF <= 2.44M)
         {
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.7210623); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(1.05944844); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.39460651); }
+            if (SepBasCF == 61M) { cantidad = 0.7210623M; }
+            else if (SepBasCF == 40.6M) { cantidad = 1.05944844M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.39460651M; }
 
             cantidadAdic = ((cantidad) * (m2_area) + Windows * 2) * CantBasCF;
         }
@@ -752,11 +752,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "920PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        if (HeightPisosF > System.Convert.ToDecimal(2.44))
+        if (HeightPisosF > 2.44M)
         {
-            if (SepBasCF == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.5874899220639610); }
-            else if (SepBasCF == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(0.8575587498990550); }
-            else if (SepBasCF == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.1256852114797100); }
+            if (SepBasCF == 61M) { cantidad = 0.587489922063961M; }
+            else if (SepBasCF == 40.6M) { cantidad = 0.857558749899055M; }
+            else if (SepBasCF == 30.48M) { cantidad = 1.12568521147971M; }
 
             cantidadAdic = ((cantidad) * (m2_area) + Windows * 2) * CantBasCF;
         }
@@ -788,7 +788,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         // The run per floor (area ÷ floor height) is doubled for top and bottom tracks, 2 ×
         // DimensionIzq is added per opening, and the total is divided into 3.05 m pieces. Example:
         // 30 ÷ 3 × 2 = 20, + 4.8 = 24.8, ÷ 3.05 = 8.13, so 9 pieces for one frame.
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / 3.05M * CantBasCF;
     }
     else { cantidad = 0; }
 
@@ -812,7 +812,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "635PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / 3.05M * CantBasCF;
     }
     else { cantidad = 0; }
 
@@ -836,7 +836,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipBasCF == "920PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI"))
     {
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * DimensionIzq) / 3.05M * CantBasCF;
     }
     else { cantidad = 0; }
 
@@ -861,18 +861,18 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     if (TipoPostFach == "635PF20")
     {
         // Here the height test is >= 2.44, unlike the <= / > split used for the metal studs.
-        if ((PostMedEntFach == "SI") && (HeightPisosF >= System.Convert.ToDecimal(2.44)))
+        if ((PostMedEntFach == "SI") && (HeightPisosF >= 2.44M))
         {
             // The three ifs are exclusive because the spacings differ. An unmatched SepFach leaves
             // cantidad 0, but cantidadAdic is still added.
-            if (SepFach == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.5874899220639610) * m2_area + Windows * 2; }
-            if (SepFach == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(0.8575587498990550) * m2_area + Windows * 2; }
-            if (SepFach == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.1256852114797100) * m2_area + Windows * 2; }
+            if (SepFach == 61M) { cantidad = 0.587489922063961M * m2_area + Windows * 2; }
+            if (SepFach == 40.6M) { cantidad = 0.857558749899055M * m2_area + Windows * 2; }
+            if (SepFach == 30.48M) { cantidad = 1.12568521147971M * m2_area + Windows * 2; }
 
             // Adds one post per 4.88 m of run for Permabase boards and per 9.15 m for others.
             // Example: 10 m ÷ 9.15 = 1.09.
-            if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(4.88); }
-            if ((PanelFach != "Permabase") && (PanelFach != "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(9.15); }
+            if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / 4.88M; }
+            if ((PanelFach != "Permabase") && (PanelFach != "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / 9.15M; }
         }
         else { cantidad = 0; }
     }
@@ -899,13 +899,13 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if (TipoPostFach == "920PF20")
     {
-        if ((PostMedEntFach == "SI") && (HeightPisosF >= System.Convert.ToDecimal(2.44)))
+        if ((PostMedEntFach == "SI") && (HeightPisosF >= 2.44M))
         {
-            if (SepFach == System.Convert.ToDecimal(61)) { cantidad = System.Convert.ToDecimal(0.5874899220639610) * m2_area + Windows * 2; }
-            if (SepFach == System.Convert.ToDecimal(40.6)) { cantidad = System.Convert.ToDecimal(0.8575587498990550) * m2_area + Windows * 2; }
-            if (SepFach == System.Convert.ToDecimal(30.48)) { cantidad = System.Convert.ToDecimal(1.1256852114797100) * m2_area + Windows * 2; }
+            if (SepFach == 61M) { cantidad = 0.587489922063961M * m2_area + Windows * 2; }
+            if (SepFach == 40.6M) { cantidad = 0.857558749899055M * m2_area + Windows * 2; }
+            if (SepFach == 30.48M) { cantidad = 1.12568521147971M * m2_area + Windows * 2; }
 
-            if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(4.88); } else { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(9.15); }
+            if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / 4.88M; } else { cantidadAdic = ((m2_area) / HeightPisosF) / 9.15M; }
         }
         else { cantidad = 0; }
     }
@@ -934,22 +934,22 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         if (TipoPostFach == "1524PF20")
         {
-            if ((PostMedEntFach == "SI") && (HeightPisosF >= System.Convert.ToDecimal(2.44)))
+            if ((PostMedEntFach == "SI") && (HeightPisosF >= 2.44M))
             {
-                if (SepFach == System.Convert.ToDecimal(61))
+                if (SepFach == 61M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.438524) * m2_area + Windows * 2;
+                    cantidad = 0.438524M * m2_area + Windows * 2;
                 }
-                if (SepFach == System.Convert.ToDecimal(40.6))
+                if (SepFach == 40.6M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.658866) * m2_area + Windows * 2;
+                    cantidad = 0.658866M * m2_area + Windows * 2;
                 }
-                if (SepFach == System.Convert.ToDecimal(30.48))
+                if (SepFach == 30.48M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.87762) * m2_area + Windows * 2;
+                    cantidad = 0.87762M * m2_area + Windows * 2;
                 }
-                if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(4.88); }
-                if ((PanelFach != "Permabase") && (PanelFach != "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(9.15); }
+                if ((PanelFach == "Permabase") || (PanelFach == "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / 4.88M; }
+                if ((PanelFach != "Permabase") && (PanelFach != "PBF")) { cantidadAdic = ((m2_area) / HeightPisosF) / 9.15M; }
             }
             else { cantidad = 0; }
         }
@@ -980,20 +980,20 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             if (PostMedEntFach != "SI")
             {
-                if (SepFach == System.Convert.ToDecimal(61))
+                if (SepFach == 61M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.438524) * m2_area + Windows * 2;
+                    cantidad = 0.438524M * m2_area + Windows * 2;
                 }
-                if (SepFach == System.Convert.ToDecimal(40.6))
+                if (SepFach == 40.6M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.658866) * m2_area + Windows * 2;
+                    cantidad = 0.658866M * m2_area + Windows * 2;
                 }
-                if (SepFach == System.Convert.ToDecimal(30.48))
+                if (SepFach == 30.48M)
                 {
-                    cantidad = System.Convert.ToDecimal(0.87762) * m2_area + Windows * 2;
+                    cantidad = 0.87762M * m2_area + Windows * 2;
                 }
-                if (PanelFach == "Permabase") { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(4.88); }
-                if (PanelFach != "Permabase") { cantidadAdic = ((m2_area) / HeightPisosF) / System.Convert.ToDecimal(9.15); }
+                if (PanelFach == "Permabase") { cantidadAdic = ((m2_area) / HeightPisosF) / 4.88M; }
+                if (PanelFach != "Permabase") { cantidadAdic = ((m2_area) / HeightPisosF) / 9.15M; }
 
             }
             else { cantidad = 0; }
@@ -1027,13 +1027,13 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         // Muro Tapón tracks the full top and bottom run plus openings, with 0.4 m added to
         // DimensionIzq per side, scaled by CantBasCF. Example: 20 + 2 × 2 × 1.6 = 26.4, ÷ 3.05 =
         // 8.66, so 9.
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (0.4M + DimensionIzq)) / 3.05M * CantBasCF;
     }
     else if ((TipoPostFach == "410PF20") && (TipoEstFach == "Muro Cortina"))
     {
         // Muro Cortina counts only the track around openings and is not scaled by CantBasCF.
         // Example: 6.4 ÷ 3.05 = 2.1, so 3.
-        cantidad = (Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05);
+        cantidad = (Windows * 2 * (0.4M + DimensionIzq)) / 3.05M;
     }
     else
     {
@@ -1059,11 +1059,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipoPostFach == "635PF20" || TipoPostFach == "635PF18") && TipoEstFach == "Muro Tapón")
     {
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (0.4M + DimensionIzq)) / 3.05M * CantBasCF;
     }
     else if ((TipoPostFach == "635PF20" || TipoPostFach == "635PF18") && TipoEstFach == "Muro Cortina")
     {
-        cantidad = (Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05);
+        cantidad = (Windows * 2 * (0.4M + DimensionIzq)) / 3.05M;
     }
     else
     {
@@ -1088,11 +1088,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     if ((TipoPostFach == "920PF20" || TipoPostFach == "920PF18") && TipoEstFach == "Muro Tapón")
     {
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (0.4M + DimensionIzq)) / 3.05M * CantBasCF;
     }
     else if ((TipoPostFach == "920PF20" || TipoPostFach == "920PF18") && TipoEstFach == "Muro Cortina")
     {
-        cantidad = (Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05);
+        cantidad = (Windows * 2 * (0.4M + DimensionIzq)) / 3.05M;
     }
     else
     {
@@ -1120,11 +1120,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     if ((TipoPostFach == "1524PF20" || TipoPostFach == "1524PF18" || TipoPostFach == "1524PF14") && TipoEstFach == "Muro Tapón")
     {
         // The 15.24 cm track in Muro Tapón comes in 3.96 m pieces.
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.96) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (0.4M + DimensionIzq)) / 3.96M * CantBasCF;
     }
     else if ((TipoPostFach == "1524PF20" || TipoPostFach == "1524PF18" || TipoPostFach == "1524PF14") && TipoEstFach == "Muro Cortina")
     {
-        cantidad = (Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05);
+        cantidad = (Windows * 2 * (0.4M + DimensionIzq)) / 3.05M;
     }
     else
     {
@@ -1148,11 +1148,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     // not read here.
     if ((TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14") && TipoEstFach == "Muro Tapón")
     {
-        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.96) * CantBasCF;
+        cantidad = ((m2_area / HeightPisosF * 2) + Windows * 2 * (0.4M + DimensionIzq)) / 3.96M * CantBasCF;
     }
     else if ((TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14") && TipoEstFach == "Muro Cortina")
     {
-        cantidad = (Windows * 2 * (System.Convert.ToDecimal(0.4) + DimensionIzq)) / System.Convert.ToDecimal(3.05);
+        cantidad = (Windows * 2 * (0.4M + DimensionIzq)) / 3.05M;
     }
     else
     {
@@ -1210,7 +1210,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
             // CantPanCF values other than 1 or 2 give 0 screws.
             if (CantPanCF == 1)
             {
-                if (SepBasCF == System.Convert.ToDecimal(61))
+                if (SepBasCF == 61M)
                 {
                     // Integer arithmetic; 36 and 44 are even, so halving is exact. Example: 9 × 44
                     // / 2 = 198.
@@ -1223,7 +1223,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
             }
             else if (CantPanCF == 2)
             {
-                if (SepBasCF == System.Convert.ToDecimal(61))
+                if (SepBasCF == 61M)
                 {
                     // Example: 12 panels ÷ 1.5 ÷ 2 × 22 = 88 screws.
                     cantidad = totalPanelesCF / 1.50M / 2 * 18;
@@ -1259,7 +1259,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         if ((TipBasCF == "410PM26" || TipBasCF == "635PM26" || TipBasCF == "920PM26") && (TipoEstFach == "Muro Cortina") && (CuantificarCF == "SI") && (CantPanCF == 2))
         {
-            if (SepBasCF == System.Convert.ToDecimal(61))
+            if (SepBasCF == 61M)
             {
                 // Example: 12 panels ÷ 1.5 ÷ 2 × 44 = 176 screws.
                 cantidad = totalPanelesCF / 1.50M / 2 * 36;
@@ -1317,9 +1317,9 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             cantidad = (totalPostesFachada * 4) * (new decimal(4) / HeightPisosF) + Windows * 24;
         }
-        else if (TipoPostFach == "410PF20" || TipoPostFach == "920PV18" || TipoPostFach == "635PV18" || (TipoPostFach == "920PF20" && HeightPisosF > System.Convert.ToDecimal(2.44)) || (TipoPostFach == "635PF20" && HeightPisosF > System.Convert.ToDecimal(2.44)))
+        else if (TipoPostFach == "410PF20" || TipoPostFach == "920PV18" || TipoPostFach == "635PV18" || (TipoPostFach == "920PF20" && HeightPisosF > 2.44M) || (TipoPostFach == "635PF20" && HeightPisosF > 2.44M))
         {
-            cantidad = (totalPostesFachada * 4) * (System.Convert.ToDecimal(3.05) / HeightPisosF) + Windows * 24;
+            cantidad = (totalPostesFachada * 4) * (3.05M / HeightPisosF) + Windows * 24;
         }
         else
         {
@@ -1423,7 +1423,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         // TipBasCF test)".
         if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" && TipBasCF != "920PF20"))
         {
-            if (SepFach == System.Convert.ToDecimal(61))
+            if (SepFach == 61M)
             {
                 if (CuantificarCF == "NO") { cantidad = totalPanelesCF * 36; }
                 else if (TipoEstFach == "Muro Tapón") { cantidad = totalPanelesCF * 36; }
@@ -1435,38 +1435,38 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         }
         else if (TipoEstFach == "Muro Cortina" && CuantificarCF == "SI" && (TipBasCF == "635PF20" || TipBasCF == "920PF20"))
         {
-            if (SepFach == System.Convert.ToDecimal(61)) { cantidad = totalPanelesCF * 36; }
+            if (SepFach == 61M) { cantidad = totalPanelesCF * 36; }
             else { cantidad = totalPanelesCF * 44; }
         }
     }
     else if (TipoEstFach == "Muro Tapón" || TipoEstFach == "Muro Cortina" && (TipBasCF != "635PF20" && TipBasCF != "920PF20"))
     {
-        if (SepFach == System.Convert.ToDecimal(61))
+        if (SepFach == 61M)
         {
             if (CuantificarCF == "NO") { cantidad = totalPanelesCF * 36; }
             else if (TipoEstFach == "Muro Tapón")
             {
                 // Two thirds of the single-layer rate; decimal 2/3 is not exact, which the
                 // rounding further down absorbs.
-                decimal dosTercios = System.Convert.ToDecimal(2) / System.Convert.ToDecimal(3);
+                decimal dosTercios = 2M / 3M;
                 cantidad = totalPanelesCF * (new decimal(36) * dosTercios);
             }
-            else { cantidad = totalPanelesCF * (new decimal(36) * (System.Convert.ToDecimal(1) / System.Convert.ToDecimal(3))); }
+            else { cantidad = totalPanelesCF * (new decimal(36) * (1M / 3M)); }
         }
         else if (CuantificarCF == "NO") { cantidad = totalPanelesCF * 44; }
         else if (TipoEstFach == "Muro Tapón")
         {
             if (PanelFach == "Permabase") { cantidad = totalPanelesCF * 22; }
-            else { cantidad = totalPanelesCF * (new decimal(22) * (System.Convert.ToDecimal(2) / System.Convert.ToDecimal(3))); }
+            else { cantidad = totalPanelesCF * (new decimal(22) * (2M / 3M)); }
         }
-        else { cantidad = totalPanelesCF * (new decimal(44) * (System.Convert.ToDecimal(1) / System.Convert.ToDecimal(3))); }
+        else { cantidad = totalPanelesCF * (new decimal(44) * (1M / 3M)); }
     }
     else if (TipoEstFach == "Muro Cortina" && CuantificarCF == "SI")
     {
         if (TipBasCF == "635PF20" || TipBasCF == "920PF20")
         {
-            if (SepFach == System.Convert.ToDecimal(61)) { cantidad = totalPanelesCF * (new decimal(36) * (System.Convert.ToDecimal(2) / System.Convert.ToDecimal(3))); }
-            else { cantidad = totalPanelesCF * (new decimal(44) * (System.Convert.ToDecimal(2) / System.Convert.ToDecimal(3))); }
+            if (SepFach == 61M) { cantidad = totalPanelesCF * (new decimal(36) * (2M / 3M)); }
+            else { cantidad = totalPanelesCF * (new decimal(44) * (2M / 3M)); }
         }
     }
 
@@ -1498,17 +1498,17 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     }
     else if (TipoEstFach == "Muro Tapón")
     {
-        if (SepFach == System.Convert.ToDecimal(40.6) && (PanelFach == "Permabase" || PanelFach == "PBF") && CuantificarCF == "SI")
+        if (SepFach == 40.6M && (PanelFach == "Permabase" || PanelFach == "PBF") && CuantificarCF == "SI")
         {
             cantidad = totalPanelesCF * 22;
         }
-        else if (SepFach == System.Convert.ToDecimal(40.6) && CuantificarCF == "SI")
+        else if (SepFach == 40.6M && CuantificarCF == "SI")
         {
-            cantidad = totalPanelesCF * (new decimal(44) * (System.Convert.ToDecimal(1) / System.Convert.ToDecimal(3)));
+            cantidad = totalPanelesCF * (new decimal(44) * (1M / 3M));
         }
-        else if (SepFach == System.Convert.ToDecimal(61) && CuantificarCF == "SI")
+        else if (SepFach == 61M && CuantificarCF == "SI")
         {
-            cantidad = totalPanelesCF * (new decimal(36) * (System.Convert.ToDecimal(1) / System.Convert.ToDecimal(3)));
+            cantidad = totalPanelesCF * (new decimal(36) * (1M / 3M));
         }
     }
     else
@@ -1537,18 +1537,18 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     sepMaxTaquetesFijBordes = 0;
     // A spacing of 30.48 is replaced by 30.5 for the anchor pitch; any other SepFach is used as
     // is, in cm.
-    if (SepFach == System.Convert.ToDecimal(30.48)) { sepMaxTaquetesFijBordes = System.Convert.ToDecimal(30.5); } else { sepMaxTaquetesFijBordes = SepFach; }
+    if (SepFach == 30.48M) { sepMaxTaquetesFijBordes = 30.5M; } else { sepMaxTaquetesFijBordes = SepFach; }
 
     if (TipoEstFach == "Muro Tapón")
     {
         // Divides the per-floor run by the spacing in metres, with 2 rows. Example: 30 m² at 3 m
         // floors is 10 m; 10 ÷ 0.406 = 24.63, × 2 = 49.3, so 50 anchors. This runs for every wall,
         // so a HeightPisosF or SepFach of zero always throws DivideByZeroException here.
-        cantidad = m2_area / HeightPisosF / (sepMaxTaquetesFijBordes / System.Convert.ToDecimal(100.0)) * 2 * 1;
+        cantidad = m2_area / HeightPisosF / (sepMaxTaquetesFijBordes / 100M) * 2 * 1;
     }
     else
     {
-        cantidad = m2_area / HeightPisosF / (sepMaxTaquetesFijBordes / System.Convert.ToDecimal(100.0)) * 2 * 1;
+        cantidad = m2_area / HeightPisosF / (sepMaxTaquetesFijBordes / 100M) * 2 * 1;
     }
 
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
@@ -1568,11 +1568,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if (SepFach == System.Convert.ToDecimal(40.6) || SepFach == System.Convert.ToDecimal(30.48))
+    if (SepFach == 40.6M || SepFach == 30.48M)
     {
         // One 3.05 m piece per run along LongitudF. Example: 10 ÷ 3.05 = 3.28, so 4. The 5/8''
         // bead below covers 61 cm spacing instead.
-        cantidad = LongitudF / System.Convert.ToDecimal(3.05);
+        cantidad = LongitudF / 3.05M;
     }
 
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
@@ -1593,9 +1593,9 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidad = 0;
     cantidadAdic = 0;
     w6REG = 0;
-    if (SepFach == System.Convert.ToDecimal(61))
+    if (SepFach == 61M)
     {
-        cantidad = LongitudF / System.Convert.ToDecimal(3.05);
+        cantidad = LongitudF / 3.05M;
     }
 
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
@@ -1622,11 +1622,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         {
             // One 3.05 m joint piece per 3.05 × 4.88 m of wall for Permabase boards, and per 3.05
             // × 9.15 m for others. Example: 30 ÷ 3.05 ÷ 9.15 = 1.07, so 2.
-            cantidad = m2_area / System.Convert.ToDecimal(3.05) / System.Convert.ToDecimal(4.88);
+            cantidad = m2_area / 3.05M / 4.88M;
         }
         else
         {
-            cantidad = m2_area / System.Convert.ToDecimal(3.05) / System.Convert.ToDecimal(9.15);
+            cantidad = m2_area / 3.05M / 9.15M;
         }
     }
     else { cantidad = 0; }
@@ -1654,11 +1654,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         if (PanelFach == "Permabase")
         {
             // Sealant uses 3.5 rather than 3.05; the result counts cartridges.
-            cantidad = m2_area / System.Convert.ToDecimal(3.5) / System.Convert.ToDecimal(4.88);
+            cantidad = m2_area / 3.5M / 4.88M;
         }
         else
         {
-            cantidad = m2_area / System.Convert.ToDecimal(3.5) / System.Convert.ToDecimal(9.15);
+            cantidad = m2_area / 3.5M / 9.15M;
         }
     }
     else { cantidad = 0; }
@@ -1686,11 +1686,11 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         if (PanelFach == "Permabase")
         {
             // The result is in metres, not pieces.
-            cantidad = m2_area / System.Convert.ToDecimal(4.88);
+            cantidad = m2_area / 4.88M;
         }
         else
         {
-            cantidad = m2_area / System.Convert.ToDecimal(9.15);
+            cantidad = m2_area / 9.15M;
         }
     }
     else { cantidad = 0; }
@@ -1717,7 +1717,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     {
         // Each EPS board covers 0.61 × 1.22 = 0.7442 m² of net area. Example: 26.4 ÷ 0.7442 =
         // 35.5, so 36.
-        cantidad = (m2_area - Windows * (DimensionDer * DimensionIzq)) / (System.Convert.ToDecimal(0.61) * System.Convert.ToDecimal(1.22));
+        cantidad = (m2_area - Windows * (DimensionDer * DimensionIzq)) / (0.61M * 1.22M);
     }
     else { cantidad = 0; }
 
@@ -1763,7 +1763,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     // Allows 3.76 m of tape per regular board, in 76.25 m rolls. Example: 9 × 3.76 = 33.84, ÷
     // 76.25 = 0.44, so 1 roll.
-    cantidad = totalPanelesRegular * System.Convert.ToDecimal(3.76) / System.Convert.ToDecimal(76.25);
+    cantidad = totalPanelesRegular * 3.76M / 76.25M;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1783,7 +1783,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidadAdic = 0;
     w6REG = 0;
     // Glass-fibre tape covers the Exterior, Glass and Permabase boards, in 45.7 m rolls.
-    cantidad = (totalPanelesExterior + totalPanelesGlass + totalPanelesPermabase) * System.Convert.ToDecimal(3.76) / System.Convert.ToDecimal(45.7);
+    cantidad = (totalPanelesExterior + totalPanelesGlass + totalPanelesPermabase) * 3.76M / 45.7M;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1804,17 +1804,17 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     espesorEstructura = 0;
     // cantidadAdic is used here as the post depth in metres, not as a quantity.
-    if (TipoPostFach == "410PF20") { cantidadAdic = System.Convert.ToDecimal(0.0410); }
-    else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") { cantidadAdic = System.Convert.ToDecimal(0.0635); }
-    else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18") { cantidadAdic = System.Convert.ToDecimal(0.0920); }
-    else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14") { cantidadAdic = System.Convert.ToDecimal(0.1524); }
+    if (TipoPostFach == "410PF20") { cantidadAdic = 0.041M; }
+    else if (TipoPostFach == "635PF20" || TipoPostFach == "635PV18") { cantidadAdic = 0.0635M; }
+    else if (TipoPostFach == "920PF20" || TipoPostFach == "920PV18") { cantidadAdic = 0.092M; }
+    else if (TipoPostFach == "1524PV20" || TipoPostFach == "1524PV18" || TipoPostFach == "1524PV14") { cantidadAdic = 0.1524M; }
     else { cantidadAdic = 0; }
 
     if (TipoEstFach == "Muro Cortina")
     {
-        if (TipBasCF == "410PM26") { espesorEstructura = System.Convert.ToDecimal(0.0410); }
-        else if (TipBasCF == "635PF20" || TipBasCF == "635PM26") { espesorEstructura = System.Convert.ToDecimal(0.0635); }
-        else if (TipBasCF == "920PF20" || TipBasCF == "920PM26") { espesorEstructura = System.Convert.ToDecimal(0.0920); }
+        if (TipBasCF == "410PM26") { espesorEstructura = 0.041M; }
+        else if (TipBasCF == "635PF20" || TipBasCF == "635PM26") { espesorEstructura = 0.0635M; }
+        else if (TipBasCF == "920PF20" || TipBasCF == "920PM26") { espesorEstructura = 0.092M; }
         else { espesorEstructura = 0; }
     }
     else
@@ -1823,7 +1823,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     }
     // Net area plus opening returns, in 39.95 m² rolls. Example: (26.4 + 5.4 × 0.0635) ÷ 39.95 =
     // 0.67, so 1.
-    cantidad = ((m2_area - Windows * (DimensionIzq * DimensionDer) + ((DimensionDer + DimensionDer + DimensionIzq + DimensionIzq) * (cantidadAdic + espesorEstructura))) / System.Convert.ToDecimal(39.95)) * 1;
+    cantidad = ((m2_area - Windows * (DimensionIzq * DimensionDer) + ((DimensionDer + DimensionDer + DimensionIzq + DimensionIzq) * (cantidadAdic + espesorEstructura))) / 39.95M) * 1;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1843,7 +1843,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     cantidadAdic = 0;
     w6REG = 0;
     // One membrane roll per 91.5 Permabase panels, rounded up.
-    cantidad = totalPanelesPermabase / System.Convert.ToDecimal(91.5) * 1;
+    cantidad = totalPanelesPermabase / 91.5M * 1;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1865,7 +1865,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     // Reads totalMembrana, so it must follow the membrane region; 2.2 tape rolls per membrane
     // roll, so 1 roll gives 3.
-    cantidad = totalMembrana * System.Convert.ToDecimal(2.2);
+    cantidad = totalMembrana * 2.2M;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1886,7 +1886,7 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     w6REG = 0;
     // Board area × 0.678 per m², in 21.8 kg boxes. Example: 9 × 2.9768 × 0.678 = 18.2, ÷ 21.8 =
     // 0.83, so 1.
-    cantidad = totalPanelesRegular * (System.Convert.ToDecimal(1.22) * System.Convert.ToDecimal(2.44)) * System.Convert.ToDecimal(0.678) / System.Convert.ToDecimal(21.80);
+    cantidad = totalPanelesRegular * (1.22M * 2.44M) * 0.678M / 21.8M;
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)
     {
@@ -1911,23 +1911,23 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
         // 3.0 without.
         if (TipPanCF == "RH")
         {
-            cantidadAdic = System.Convert.ToDecimal(4.0);
+            cantidadAdic = 4M;
         }
         else
         {
-            cantidadAdic = System.Convert.ToDecimal(4.5);
+            cantidadAdic = 4.5M;
         }
     }
     else if (TipPanCF != "RH")
     {
-        cantidadAdic = System.Convert.ToDecimal(3.0);
+        cantidadAdic = 3M;
     }
     else
     {
-        cantidadAdic = System.Convert.ToDecimal(2.5);
+        cantidadAdic = 2.5M;
     }
     // Example: 9 exterior boards × 2.9768 × 4.5 = 120.6, ÷ 22.7 = 5.3, so 6 bags.
-    cantidad = (totalPanelesExterior + (totalPanelesGlass + totalPanelesPermabase)) * (System.Convert.ToDecimal(1.22) * System.Convert.ToDecimal(2.44)) * cantidadAdic / System.Convert.ToDecimal(22.70);
+    cantidad = (totalPanelesExterior + (totalPanelesGlass + totalPanelesPermabase)) * (1.22M * 2.44M) * cantidadAdic / 22.7M;
 
     w6REG = System.Convert.ToInt32(Math.Ceiling(cantidad));
     if (w6REG > 0)

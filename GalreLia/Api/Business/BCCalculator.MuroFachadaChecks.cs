@@ -75,12 +75,12 @@ namespace GalreLia.Api.Business
                                         valida = "SISTEMA Y SUSTRATO NO COMPATIBLE";
                                         return valida;
                                     }
-                                    else if (panelFach == "Permabase" && sepFach > Convert.ToDecimal(40.6))
+                                    else if (panelFach == "Permabase" && sepFach > 40.6M)
                                     {
                                         valida = "SEPARACIÓN INCORRECTA";
                                         return valida;
                                     }
-                                    else if (tipoEstFach == "Muro Tapón" && sepFach == Convert.ToDecimal(61) && tipPanCF == "PB")
+                                    else if (tipoEstFach == "Muro Tapón" && sepFach == 61M && tipPanCF == "PB")
                                     {
                                         valida = "MODULACIÓN INCOMPATIBLE CON EL PANEL INTERIOR";
                                         return valida;
@@ -239,7 +239,7 @@ namespace GalreLia.Api.Business
 
                 else if (
                     (MFCantPanCF >= 1 && MFCantPanCF < 3) &&
-                    (MFEspPanCF == Convert.ToDecimal(15.9) || MFEspPanCF == Convert.ToDecimal(12.7)) &&
+                    (MFEspPanCF == 15.9M || MFEspPanCF == 12.7M) &&
                     (
                         (MFTipPanCF == "R") || (MFTipPanCF == "LR") || (MFTipPanCF == "FR") ||
                         (MFTipPanCF == "RH") || (MFTipPanCF == "RFC") || (MFTipPanCF == "RFX") ||
@@ -252,7 +252,7 @@ namespace GalreLia.Api.Business
                         ((MFTipBasCF == "635PV20" || MFTipBasCF == "920PV20") || (MFCuantificarCF == "SI" && MFTipoEstFach == "Muro Tapón"))
                     ) &&
                     (
-                        (MFSepBasCF == Convert.ToDecimal(40.6) || MFSepBasCF == Convert.ToDecimal(61))
+                        (MFSepBasCF == 40.6M || MFSepBasCF == 61M)
                     )
                 )
                 {
@@ -262,7 +262,7 @@ namespace GalreLia.Api.Business
                         valida = "ESPECIFICACIÓN INCORRECTA";
                         return valida;
                     }
-                    else if ((MFSepBasCF > Convert.ToDecimal(40.6) && MFTipPanCF == "PB") && MFTipoEstFach == "Muro Cortina" && MFCuantificarCF == "SI")
+                    else if ((MFSepBasCF > 40.6M && MFTipPanCF == "PB") && MFTipoEstFach == "Muro Cortina" && MFCuantificarCF == "SI")
                     {
                         valida = "SEPARACIÓN ENTRE POSTES INCORRECTA";
                         return valida;

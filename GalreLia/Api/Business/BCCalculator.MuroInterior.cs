@@ -154,7 +154,7 @@ namespace GalreLia.Api.Business
             /// <summary>
             /// ///PLACAS
             /// </summary>
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "R")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "R")
             {
                 // Thickness is matched by exact decimal equality with 12.7 or 15.9, and the type
                 // code by exact, case-sensitive string comparison. A face whose thickness or code
@@ -163,17 +163,17 @@ namespace GalreLia.Api.Business
                 // 2.9768 is the face area of one 1.22 x 2.44 m board (1.22 × 2.44). Example: a 4 m
                 // by 2.44 m wall is 9.76 m², and 9.76 / 2.9768 ≈ 3.279 boards per layer, so 2
                 // layers on this face give ≈ 6.557.
-                numplacaRegular12 = cAreaTotalM2 / System.Convert.ToDecimal(2.9768) * cIcantP1;
+                numplacaRegular12 = cAreaTotalM2 / 2.9768M * cIcantP1;
             }
             else
             {
                 numplacaRegular12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "R")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "R")
             {
                 numplacaRegular12_2 = 0;
-                numplacaRegular12_2 = cAreaTotalM2 / System.Convert.ToDecimal(2.9768) * cIcantP2;
+                numplacaRegular12_2 = cAreaTotalM2 / 2.9768M * cIcantP2;
             }
             else
             {
@@ -199,18 +199,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(15.9) && cTip_Placa1 == "R")
+            if (cEsp1 == 15.9M && cTip_Placa1 == "R")
             {
-                numplacaRegular16 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacaRegular16 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacaRegular16 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cTip_Placa2 == "R")
+            if (cEsp2 == 15.9M && cTip_Placa2 == "R")
             {
-                numplacaRegular16_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacaRegular16_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -232,20 +232,20 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "LR")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "LR")
             {
                 numplacalightrey12 = 0;
-                numplacalightrey12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacalightrey12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacalightrey12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "LR")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "LR")
             {
                 numplacalightrey12_2 = 0;
-                numplacalightrey12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacalightrey12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -267,20 +267,20 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "RF")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "RF")
             {
                 numplacafirerey12 = 0;
-                numplacafirerey12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacafirerey12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacafirerey12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "RF")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "RF")
             {
                 numplacafirerey12_2 = 0;
-                numplacafirerey12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacafirerey12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -302,18 +302,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "RFC")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "RFC")
             {
-                numplacafirereyC12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacafirereyC12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacafirereyC12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "RFC")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "RFC")
             {
-                numplacafirereyC12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacafirereyC12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -335,18 +335,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(15.9) && cTip_Placa1 == "RFC")
+            if (cEsp1 == 15.9M && cTip_Placa1 == "RFC")
             {
-                numplacafirereyC15 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacafirereyC15 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacafirereyC15 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cTip_Placa2 == "RFC")
+            if (cEsp2 == 15.9M && cTip_Placa2 == "RFC")
             {
-                numplacafirereyC15_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacafirereyC15_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -368,18 +368,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(15.9) && cTip_Placa1 == "RFX")
+            if (cEsp1 == 15.9M && cTip_Placa1 == "RFX")
             {
-                numplacafirereyX15 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacafirereyX15 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacafirereyX15 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cTip_Placa2 == "RFX")
+            if (cEsp2 == 15.9M && cTip_Placa2 == "RFX")
             {
-                numplacafirereyX15_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacafirereyX15_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -401,18 +401,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "RH")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "RH")
             {
-                numplacawaterrey12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacawaterrey12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacawaterrey12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "RH")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "RH")
             {
-                numplacawaterrey12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacawaterrey12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -438,18 +438,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor_x += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(15.9) && cTip_Placa1 == "RHX")
+            if (cEsp1 == 15.9M && cTip_Placa1 == "RHX")
             {
-                numplacawaterreyX15 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacawaterreyX15 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacawaterreyX15 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cTip_Placa2 == "RHX")
+            if (cEsp2 == 15.9M && cTip_Placa2 == "RHX")
             {
-                numplacawaterreyX15_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacawaterreyX15_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -472,18 +472,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor_x += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "PB")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "PB")
             {
-                numplacaglass12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacaglass12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacaglass12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "PB")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "PB")
             {
-                numplacaglass12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacaglass12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -508,18 +508,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor_x += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(15.9) && cTip_Placa1 == "PB")
+            if (cEsp1 == 15.9M && cTip_Placa1 == "PB")
             {
-                numplacaglass15 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacaglass15 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacaglass15 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cTip_Placa2 == "PB")
+            if (cEsp2 == 15.9M && cTip_Placa2 == "PB")
             {
-                numplacaglass15_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacaglass15_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -542,18 +542,18 @@ namespace GalreLia.Api.Business
                 cNum_pedor_x += cNumPlaca;
             }
 
-            if (cEsp1 == System.Convert.ToDecimal(12.7) && cTip_Placa1 == "PBF")
+            if (cEsp1 == 12.7M && cTip_Placa1 == "PBF")
             {
-                numplacapbagbolflex12 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP1;
+                numplacapbagbolflex12 = (cAreaTotalM2 / 2.9768M) * cIcantP1;
             }
             else
             {
                 numplacapbagbolflex12 = 0;
             }
 
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cTip_Placa2 == "PBF")
+            if (cEsp2 == 12.7M && cTip_Placa2 == "PBF")
             {
-                numplacapbagbolflex12_2 = (cAreaTotalM2 / System.Convert.ToDecimal(2.9768)) * cIcantP2;
+                numplacapbagbolflex12_2 = (cAreaTotalM2 / 2.9768M) * cIcantP2;
             }
             else
             {
@@ -584,19 +584,19 @@ namespace GalreLia.Api.Business
                 // Height decides stud length. Heights up to and including 2.44 m use 2.44 m studs.
                 // Anything taller falls to the next block, which uses 3.05 m studs and lower
                 // per-m² rates.
-                if (cVH <= System.Convert.ToDecimal(2.44))
+                if (cVH <= 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpostef4 = System.Convert.ToDecimal(0.7210623);
+                        numpostef4 = 0.7210623M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpostef4 = System.Convert.ToDecimal(1.05944844);
+                        numpostef4 = 1.05944844M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpostef4 = System.Convert.ToDecimal(1.39460651);
+                        numpostef4 = 1.39460651M;
                     }
 
                     cNumPlaca = 0;
@@ -625,19 +625,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "410PM26")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numposte4 = System.Convert.ToDecimal(0.587489922063961);
+                        numposte4 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numposte4 = System.Convert.ToDecimal(0.857558749899055);
+                        numposte4 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numposte4 = System.Convert.ToDecimal(1.12568521147971);
+                        numposte4 = 1.12568521147971M;
                     }
                     cNumPlaca = 0;
                     // Here the ceiling is taken before multiplying by cIcantregchic, so the count
@@ -663,19 +663,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "635PM26")
             {
-                if (cVH <= System.Convert.ToDecimal(2.44))
+                if (cVH <= 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpostef6q = System.Convert.ToDecimal(0.7210623);
+                        numpostef6q = 0.7210623M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpostef6q = System.Convert.ToDecimal(1.05944844);
+                        numpostef6q = 1.05944844M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpostef6q = System.Convert.ToDecimal(1.39460651);
+                        numpostef6q = 1.39460651M;
                     }
 
                     cNumPlaca = 0;
@@ -700,19 +700,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "635PM26")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numposte6q = System.Convert.ToDecimal(0.587489922063961);
+                        numposte6q = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numposte6q = System.Convert.ToDecimal(0.857558749899055);
+                        numposte6q = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numposte6q = System.Convert.ToDecimal(1.12568521147971);
+                        numposte6q = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -737,19 +737,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PM26")
             {
-                if (cVH <= System.Convert.ToDecimal(2.44))
+                if (cVH <= 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpostef9 = System.Convert.ToDecimal(0.7210623);
+                        numpostef9 = 0.7210623M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpostef9 = System.Convert.ToDecimal(1.05944844);
+                        numpostef9 = 1.05944844M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpostef9 = System.Convert.ToDecimal(1.39460651);
+                        numpostef9 = 1.39460651M;
                     }
 
                     cNumPlaca = 0;
@@ -774,19 +774,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PM26")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numposte9 = System.Convert.ToDecimal(0.587489922063961);
+                        numposte9 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numposte9 = System.Convert.ToDecimal(0.857558749899055);
+                        numposte9 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numposte9 = System.Convert.ToDecimal(1.12568521147971);
+                        numposte9 = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -813,19 +813,19 @@ namespace GalreLia.Api.Business
             // produced for it.
             if (cTip_Omega == "1524PM26")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numposte15 = System.Convert.ToDecimal(0.587489922063961);
+                        numposte15 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numposte15 = System.Convert.ToDecimal(0.857558749899055);
+                        numposte15 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numposte15 = System.Convert.ToDecimal(1.12568521147971);
+                        numposte15 = 1.12568521147971M;
                     }
                     cNumPlaca = 0;
                     cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numposte15 * cAreaTotalM2 + cPuertas * 2 + cVentanas * 2 + cAristas * 2) * cIcantregchic);
@@ -857,7 +857,7 @@ namespace GalreLia.Api.Business
                 // Tracks cover top and bottom (twice the length) plus 2 m per window, in 3.05 m
                 // pieces. Example: 4 m wall with 1 window: (8 + 2) / 3.05 ≈ 3.28, times 1 → 4
                 // pieces.
-                numcanalesuperior4 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                numcanalesuperior4 = (cVMLbase * 2 + cVentanas * 2) / 3.05M * cIcantregchic;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
@@ -867,14 +867,14 @@ namespace GalreLia.Api.Business
                         // cm: 4 / 0.406 ≈ 9.85 bays, so 2 + 9.85 / 2 × 0.3 ≈ 3.48 m, and / 3.05 ≈
                         // 1.14 pieces. A spacing of 0 makes the divisor zero, and decimal division
                         // throws.
-                        numcanalinferior4 = (cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                        numcanalinferior4 = (cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M * cIcantregchic;
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
                         // Blocking at "1/3" is 1.5 times the wall length plus 0.3 m × 1.5 per bay.
                         // Same 4 m wall: 6 + 9.85 × 0.45 ≈ 10.43 m, and / 3.05 ≈ 3.42 pieces.
-                        numcanalinferior4 = (cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05) * cIcantregchic;
+                        numcanalinferior4 = (cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M * cIcantregchic;
                     }
                 }
 
@@ -900,17 +900,17 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "635PM26")
             {
-                numcanalesuperior6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalesuperior6q = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalesuperior6q = numcanalesuperior6q + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior6q = numcanalesuperior6q + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalesuperior6q = numcanalesuperior6q + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior6q = numcanalesuperior6q + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -932,17 +932,17 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PM26")
             {
-                numcanalesuperior9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalesuperior9 = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalesuperior9 = numcanalesuperior9 + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior9 = numcanalesuperior9 + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalesuperior9 = numcanalesuperior9 + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior9 = numcanalesuperior9 + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -964,17 +964,17 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "1524PM26")
             {
-                numcanalesuperior15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalesuperior15 = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalesuperior15 = numcanalesuperior15 + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior15 = numcanalesuperior15 + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalesuperior15 = numcanalesuperior15 + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalesuperior15 = numcanalesuperior15 + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -999,19 +999,19 @@ namespace GalreLia.Api.Business
             // PM26 studs.
             if (cTip_Omega == "635PV20")
             {
-                if (cVH <= System.Convert.ToDecimal(2.44))
+                if (cVH <= 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(0.7210623);
+                        numpfachadaf6q = 0.7210623M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(1.05944844);
+                        numpfachadaf6q = 1.05944844M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(1.39460651);
+                        numpfachadaf6q = 1.39460651M;
                     }
 
                     cNumPlaca = 0;
@@ -1036,19 +1036,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "635PV20")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(0.587489922063961);
+                        numpfachadaf6q = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(0.857558749899055);
+                        numpfachadaf6q = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(1.12568521147971);
+                        numpfachadaf6q = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -1073,19 +1073,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PV20")
             {
-                if (cVH <= System.Convert.ToDecimal(2.44))
+                if (cVH <= 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(0.7210623);
+                        numpfachadaf9 = 0.7210623M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(1.05944844);
+                        numpfachadaf9 = 1.05944844M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(1.39460651);
+                        numpfachadaf9 = 1.39460651M;
                     }
 
                     cNumPlaca = 0;
@@ -1110,19 +1110,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PV20")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(0.587489922063961);
+                        numpfachadaf9 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(0.857558749899055);
+                        numpfachadaf9 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(1.12568521147971);
+                        numpfachadaf9 = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -1149,19 +1149,19 @@ namespace GalreLia.Api.Business
             // height, no stud line is produced for these types.
             if (cTip_Omega == "635PF20")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(0.587489922063961);
+                        numpfachadaf6q = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(0.857558749899055);
+                        numpfachadaf6q = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf6q = System.Convert.ToDecimal(1.12568521147971);
+                        numpfachadaf6q = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -1186,19 +1186,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PF20")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(0.587489922063961);
+                        numpfachadaf9 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(0.857558749899055);
+                        numpfachadaf9 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf9 = System.Convert.ToDecimal(1.12568521147971);
+                        numpfachadaf9 = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -1222,19 +1222,19 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "1524PF20")
             {
-                if (cVH > System.Convert.ToDecimal(2.44))
+                if (cVH > 2.44M)
                 {
                     if (cEsp_extra == 61)
                     {
-                        numpfachadaf15 = System.Convert.ToDecimal(0.587489922063961);
+                        numpfachadaf15 = 0.587489922063961M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(40.6))
+                    if (cEsp_extra == 40.6M)
                     {
-                        numpfachadaf15 = System.Convert.ToDecimal(0.857558749899055);
+                        numpfachadaf15 = 0.857558749899055M;
                     }
-                    if (cEsp_extra == System.Convert.ToDecimal(30.48))
+                    if (cEsp_extra == 30.48M)
                     {
-                        numpfachadaf15 = System.Convert.ToDecimal(1.12568521147971);
+                        numpfachadaf15 = 1.12568521147971M;
                     }
 
                     cNumPlaca = 0;
@@ -1262,17 +1262,17 @@ namespace GalreLia.Api.Business
             {
                 // The load track for PF20 types uses the same length, window and blocking formula
                 // as the PM26 tie tracks.
-                numcanalMf6q = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalMf6q = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalMf6q = numcanalMf6q + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf6q = numcanalMf6q + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalMf6q = numcanalMf6q + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf6q = numcanalMf6q + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -1295,17 +1295,17 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "920PF20")
             {
-                numcanalMf9 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalMf9 = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalMf9 = numcanalMf9 + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf9 = numcanalMf9 + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalMf9 = numcanalMf9 + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf9 = numcanalMf9 + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -1327,17 +1327,17 @@ namespace GalreLia.Api.Business
 
             if (cTip_Omega == "1524PF20")
             {
-                numcanalMf15 = (cVMLbase * 2 + cVentanas * 2) / System.Convert.ToDecimal(3.05);
+                numcanalMf15 = (cVMLbase * 2 + cVentanas * 2) / 3.05M;
                 if (cBlocks == "SI")
                 {
                     if (cEspBlocks == "1/2" || cEspBlocks == "0.5")
                     {
-                        numcanalMf15 = numcanalMf15 + ((cVMLbase / System.Convert.ToDecimal(2) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) / System.Convert.ToDecimal(2) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf15 = numcanalMf15 + ((cVMLbase / 2M + cVMLbase / (cEsp_extra / 100M) / 2M * 0.3M) / 3.05M);
                     }
 
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numcanalMf15 = numcanalMf15 + ((cVMLbase * System.Convert.ToDecimal(1.5) + cVMLbase / (cEsp_extra / System.Convert.ToDecimal(100)) * System.Convert.ToDecimal(1.5) * System.Convert.ToDecimal(0.3)) / System.Convert.ToDecimal(3.05));
+                        numcanalMf15 = numcanalMf15 + ((cVMLbase * 1.5M + cVMLbase / (cEsp_extra / 100M) * 1.5M * 0.3M) / 3.05M);
                     }
                 }
                 cNumPlaca = 0;
@@ -1360,7 +1360,7 @@ namespace GalreLia.Api.Business
             /// <summary>
             /// ///ESQUINEROS
             /// </summary>
-            if (cVH <= System.Convert.ToDecimal(2.44))
+            if (cVH <= 2.44M)
             {
                 numesqcorto = 0;
                 // Short 2.44 m corner beads cover the corners only on walls up to 2.44 m. Taller
@@ -1395,13 +1395,13 @@ namespace GalreLia.Api.Business
             // Walls above 2.44 m and up to 3.05 m take one 3.05 m bead per corner. Above 3.05 m,
             // each corner takes height / 3.05 pieces. Example: 4 m high with 3 corners: 4 / 3.05 ×
             // 3 ≈ 3.93 → 4.
-            if (cVH > System.Convert.ToDecimal(2.44) && cVH <= System.Convert.ToDecimal(3.05))
+            if (cVH > 2.44M && cVH <= 3.05M)
             {
                 numlargom = System.Convert.ToDecimal(cAristas);
             }
-            if (cVH > System.Convert.ToDecimal(3.05))
+            if (cVH > 3.05M)
             {
-                numlargom = cVH / System.Convert.ToDecimal(3.05) * System.Convert.ToDecimal(cAristas);
+                numlargom = cVH / 3.05M * System.Convert.ToDecimal(cAristas);
             }
             cNumPlaca = 0;
             cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numlargom));
@@ -1421,16 +1421,16 @@ namespace GalreLia.Api.Business
             }
 
             cNumPlaca = 0;
-            if (cEsp1 == System.Convert.ToDecimal(12.7))
+            if (cEsp1 == 12.7M)
             {
                 // Each face of this thickness gets one run of J trim along the length, in 3.05 m
                 // pieces. Face 1 counts on thickness alone, while face 2 also needs cIcantP2 > 0.
                 // Example: 4 m wall with both faces at 12.7 mm: 1.31 + 1.31 ≈ 2.62 → 3.
-                numchicochico12reg1 = cVMLbase / System.Convert.ToDecimal(3.05);
+                numchicochico12reg1 = cVMLbase / 3.05M;
             }
-            if (cEsp2 == System.Convert.ToDecimal(12.7) && cIcantP2 > 0)
+            if (cEsp2 == 12.7M && cIcantP2 > 0)
             {
-                numchicochico12reg2 = cVMLbase / System.Convert.ToDecimal(3.05);
+                numchicochico12reg2 = cVMLbase / 3.05M;
             }
             cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochico12reg1 + numchicochico12reg2));
 
@@ -1449,13 +1449,13 @@ namespace GalreLia.Api.Business
             }
 
             cNumPlaca = 0;
-            if (cEsp1 == System.Convert.ToDecimal(15.9))
+            if (cEsp1 == 15.9M)
             {
-                numchicochico16reg1 = cVMLbase / System.Convert.ToDecimal(3.05);
+                numchicochico16reg1 = cVMLbase / 3.05M;
             }
-            if (cEsp2 == System.Convert.ToDecimal(15.9) && cIcantP2 > 0)
+            if (cEsp2 == 15.9M && cIcantP2 > 0)
             {
-                numchicochico16reg2 = cVMLbase / System.Convert.ToDecimal(3.05);
+                numchicochico16reg2 = cVMLbase / 3.05M;
             }
             cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochico16reg1 + numchicochico16reg2));
 
@@ -1493,7 +1493,7 @@ namespace GalreLia.Api.Business
                     }
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numchicochicotorni_2 = cVMLbase / (cEsp_extra / new decimal(100)) * System.Convert.ToDecimal(1.5) * new decimal(6);
+                        numchicochicotorni_2 = cVMLbase / (cEsp_extra / new decimal(100)) * 1.5M * new decimal(6);
                     }
                 }
                 cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni + numchicochicotorni_2 + cVentanas * 20 + cPuertas * 12));
@@ -1543,11 +1543,11 @@ namespace GalreLia.Api.Business
                         {
                             // With three layers, the count is boards per layer × 1.5 × rate.
                             // Example: 9 boards at 40.6 cm: 9 / 3 × 1.5 × 44 = 198.
-                            numchicochicotorni = cNumPltotal / System.Convert.ToDecimal(cIcantP1 + cIcantP2) * System.Convert.ToDecimal(1.5) * new decimal(36);
+                            numchicochicotorni = cNumPltotal / System.Convert.ToDecimal(cIcantP1 + cIcantP2) * 1.5M * new decimal(36);
                         }
                         else
                         {
-                            numchicochicotorni = cNumPltotal / System.Convert.ToDecimal(cIcantP1 + cIcantP2) * System.Convert.ToDecimal(1.5) * new decimal(44);
+                            numchicochicotorni = cNumPltotal / System.Convert.ToDecimal(cIcantP1 + cIcantP2) * 1.5M * new decimal(44);
                         }
                     }
                     // With one layer or more than three, the count is boards per layer × rate. A
@@ -1743,7 +1743,7 @@ namespace GalreLia.Api.Business
                     }
                     if (cEspBlocks == "1/3" || cEspBlocks == "0.333333333333333")
                     {
-                        numchicochicotorni_2 = System.Convert.ToDecimal(cVMLbase / System.Convert.ToDecimal(cEsp_extra / new decimal(100)) * System.Convert.ToDecimal(1.5)) * new decimal(6);
+                        numchicochicotorni_2 = System.Convert.ToDecimal(cVMLbase / System.Convert.ToDecimal(cEsp_extra / new decimal(100)) * 1.5M) * new decimal(6);
                     }
                 }
                 cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni + numchicochicotorni_2 + cVentanas * 20 + cPuertas * 12));
@@ -1922,12 +1922,12 @@ namespace GalreLia.Api.Business
             }
             if (cIgrueso != 0)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(3.76);
+                numchicochicotorni_3 = 3.76M;
             }
 
             // Paper tape is 3.76 per board over a 76.25 m roll. Example: 7 boards: 7 × 3.76 =
             // 26.32, and / 76.25 ≈ 0.35 → 1 roll.
-            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * numchicochicotorni_3 / System.Convert.ToDecimal(76.25)));
+            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * numchicochicotorni_3 / 76.25M));
             if (cNumPlaca > 0)
             {
                 iProduct = new PRProduct();
@@ -1945,7 +1945,7 @@ namespace GalreLia.Api.Business
             numchicochicotorni = cNum_pedor_corro;
             // Fiberglass tape for Water Rey boards ignores the finish level: boards × 3.76 over a
             // 45.7 m roll. Example: 12 boards: 45.12 / 45.7 ≈ 0.99 → 1 roll.
-            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * System.Convert.ToDecimal(3.76) / System.Convert.ToDecimal(45.7)));
+            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * 3.76M / 45.7M));
             if (cNumPlaca > 0)
             {
                 iProduct = new PRProduct();
@@ -1963,7 +1963,7 @@ namespace GalreLia.Api.Business
             cNumPlaca = 0;
             numchicochicotorni = cNum_pedor_glass;
             // PB and PBF boards use the same rate, in the 3'' tape.
-            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * System.Convert.ToDecimal(3.76) / System.Convert.ToDecimal(45.7)));
+            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * 3.76M / 45.7M));
             if (cNumPlaca > 0)
             {
                 iProduct = new PRProduct();
@@ -1980,7 +1980,7 @@ namespace GalreLia.Api.Business
             cNumPlaca = 0;
             // Compound is based on the face area of the boards counted in cNum_pedor, at 2.9768 m²
             // each.
-            numchicochicotorni = cNum_pedor * System.Convert.ToDecimal(2.9768);
+            numchicochicotorni = cNum_pedor * 2.9768M;
             if (cIgrueso == 0)
             {
                 numchicochicotorni_3 = 0;
@@ -1989,27 +1989,27 @@ namespace GalreLia.Api.Business
             // leaves the rate at 0, so no compound is listed even where paper tape is.
             if (cIgrueso == 1)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(0.5);
+                numchicochicotorni_3 = 0.5M;
             }
             if (cIgrueso == 2)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(0.55);
+                numchicochicotorni_3 = 0.55M;
             }
             if (cIgrueso == 3)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(0.608);
+                numchicochicotorni_3 = 0.608M;
             }
             if (cIgrueso == 4)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(0.678);
+                numchicochicotorni_3 = 0.678M;
             }
             if (cIgrueso == 5)
             {
-                numchicochicotorni_3 = System.Convert.ToDecimal(1.4);
+                numchicochicotorni_3 = 1.4M;
             }
 
             // Example: 7 boards at level 2: 20.84 m² × 0.55 ≈ 11.46, and / 21.8 ≈ 0.53 → 1 box.
-            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * numchicochicotorni_3 / System.Convert.ToDecimal(21.8)));
+            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * numchicochicotorni_3 / 21.8M));
             if (cNumPlaca > 0)
             {
                 iProduct = new PRProduct();
@@ -2025,10 +2025,10 @@ namespace GalreLia.Api.Business
             numchicochicotorni_2 = 0;
             numchicochicotorni_3 = 0;
             cNumPlaca = 0;
-            numchicochicotorni = cNum_pedor_x * System.Convert.ToDecimal(2.9768);
+            numchicochicotorni = cNum_pedor_x * 2.9768M;
             // Base coat is the area of the Water Rey and PB/PBF boards × 3, over 22.7 per bag.
             // Example: 4 boards: 11.91 × 3 ≈ 35.72, and / 22.7 ≈ 1.57 → 2 bags.
-            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * 3 / System.Convert.ToDecimal(22.7)));
+            cNumPlaca = System.Convert.ToInt32(Math.Ceiling(numchicochicotorni * 3 / 22.7M));
             if (cNumPlaca > 0)
             {
                 iProduct = new PRProduct();

@@ -19,7 +19,7 @@ namespace GalreLia.Api.Business
             // This equals 1.22 × 2.44, the face area in m² of every board listed below. It divides
             // the ceiling area to get a board count, and later multiplies board counts back into
             // m² for the compound and cement coating.
-            decimal PlafonCalKgmetro_ = System.Convert.ToDecimal(2.9768);
+            decimal PlafonCalKgmetro_ = 2.9768M;
             string tipoS, tipoS2, tipoP;
             decimal espesorP, separacionADS, separacionAL;
             int cantSuspADS, cantP;
@@ -46,7 +46,7 @@ namespace GalreLia.Api.Business
             // Height is used only by the calibre 12 wire count.
             height = decimal.Parse(entry.Height);
 
-            PlafonCalKgmetro_ = System.Convert.ToDecimal(2.9768);
+            PlafonCalKgmetro_ = 2.9768M;
 
             area = longitude * width;
             int paux = 0;
@@ -80,7 +80,7 @@ namespace GalreLia.Api.Business
             // block for that thickness (such as PBF at 15.9), no boards are listed. All board
             // counters then stay at 0, which zeroes the screws, tapes, compound and coating that
             // depend on them. Decimal equality ignores trailing zeros, so 12.70 matches 12.7.
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "CR" )
+            if (espesorP == 12.7M && tipoP == "CR" )
             {
                 // Boards per layer are multiplied by the number of layers and rounded up once.
                 // Example: 20 m² / 2.9768 = 6.72 per layer, so one layer gives 7 and two layers
@@ -109,7 +109,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "R")
+            if (espesorP == 12.7M && tipoP == "R")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -134,7 +134,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "R")
+            if (espesorP == 15.9M && tipoP == "R")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -159,7 +159,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "LR")
+            if (espesorP == 12.7M && tipoP == "LR")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -184,7 +184,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "RFC")
+            if (espesorP == 12.7M && tipoP == "RFC")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -209,7 +209,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "RFC")
+            if (espesorP == 15.9M && tipoP == "RFC")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -234,7 +234,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "RF")
+            if (espesorP == 12.7M && tipoP == "RF")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -259,7 +259,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "RFX")
+            if (espesorP == 15.9M && tipoP == "RFX")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -284,7 +284,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "RH")
+            if (espesorP == 12.7M && tipoP == "RH")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -309,7 +309,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "RHX")
+            if (espesorP == 15.9M && tipoP == "RHX")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -334,7 +334,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "DG")
+            if (espesorP == 12.7M && tipoP == "DG")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -358,7 +358,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "DG")
+            if (espesorP == 15.9M && tipoP == "DG")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -382,7 +382,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "PBF")
+            if (espesorP == 12.7M && tipoP == "PBF")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -406,7 +406,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "PB")
+            if (espesorP == 12.7M && tipoP == "PB")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -430,7 +430,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "PB")
+            if (espesorP == 15.9M && tipoP == "PB")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -454,7 +454,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(12.7) && tipoP == "RE")
+            if (espesorP == 12.7M && tipoP == "RE")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -479,7 +479,7 @@ namespace GalreLia.Api.Business
             paux = 0;
             pauxDecimal = 0;
             auxDecimal = 0;
-            if (espesorP == System.Convert.ToDecimal(15.9) && tipoP == "REX")
+            if (espesorP == 15.9M && tipoP == "REX")
             {
                 pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
             }
@@ -510,18 +510,18 @@ namespace GalreLia.Api.Business
                 // channel below is used only when both sides exceed 3.05 m, so for CL26 exactly
                 // one of the two lengths can be listed. Each fixture adds 2 pieces here but only 1
                 // in the 3.96 m branch.
-                if (longitude <= System.Convert.ToDecimal(3.05) || width <= System.Convert.ToDecimal(3.05))
+                if (longitude <= 3.05M || width <= 3.05M)
                 {
                     // Only spacings of exactly 61 and 40.6 give an area-based amount. Any other
                     // value leaves auxDecimal at 0, so only the fixture pieces remain.
-                    if (separacionADS == System.Convert.ToDecimal(61))
+                    if (separacionADS == 61M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.537489922063961) * area;
+                        auxDecimal = 0.537489922063961M * area;
                     }
 
-                    if (separacionADS == System.Convert.ToDecimal(40.6))
+                    if (separacionADS == 40.6M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.807558749899055) * area;
+                        auxDecimal = 0.807558749899055M * area;
                     }
 
                     pauxDecimal = (lamparas * 2);
@@ -551,16 +551,16 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (tipoS == "CL26")
             {
-                if (longitude > System.Convert.ToDecimal(3.05) && width > System.Convert.ToDecimal(3.05))
+                if (longitude > 3.05M && width > 3.05M)
                 {
-                    if (separacionADS == System.Convert.ToDecimal(61))
+                    if (separacionADS == 61M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.413975823811889) * area;
+                        auxDecimal = 0.413975823811889M * area;
                     }
 
-                    if (separacionADS == System.Convert.ToDecimal(40.6))
+                    if (separacionADS == 40.6M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.62198338060407) * area;
+                        auxDecimal = 0.62198338060407M * area;
                     }
 
                     // Example: a 4 × 5 m ceiling at spacing 61 with 3 fixtures gives
@@ -592,16 +592,16 @@ namespace GalreLia.Api.Business
             {
                 // Both sides only need to be positive here. The area used is the whole ceiling,
                 // whatever the channel length.
-                if (longitude > System.Convert.ToDecimal(0.00) && width > System.Convert.ToDecimal(0.00))
+                if (longitude > 0M && width > 0M)
                 {
-                    if (separacionADS == System.Convert.ToDecimal(61))
+                    if (separacionADS == 61M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.413975823811889) * area;
+                        auxDecimal = 0.413975823811889M * area;
                     }
 
-                    if (separacionADS == System.Convert.ToDecimal(40.6))
+                    if (separacionADS == 40.6M)
                     {
-                        auxDecimal = System.Convert.ToDecimal(0.62198338060407) * area;
+                        auxDecimal = 0.62198338060407M * area;
                     }
 
                     pauxDecimal = (lamparas * 2);
@@ -628,9 +628,9 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (tipoS2 == "C22")
             {
-                if (longitude > System.Convert.ToDecimal(0.00) && width > System.Convert.ToDecimal(0.00))
+                if (longitude > 0M && width > 0M)
                 {
-                    auxDecimal = System.Convert.ToDecimal(0.206987911905945) * area;
+                    auxDecimal = 0.206987911905945M * area;
                 }
 
                 // The fixture pieces are added outside the size check, so fixtures alone still
@@ -660,7 +660,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             // The perimeter is counted in 3.05 m pieces: a 4 × 5 m ceiling gives 18 / 3.05 = 5.90
             // → 6. These pieces are listed for every configuration with a positive perimeter.
-            pauxDecimal = (longitude * new decimal(2) + width * new decimal(2)) / System.Convert.ToDecimal(3.05);
+            pauxDecimal = (longitude * new decimal(2) + width * new decimal(2)) / 3.05M;
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal));
             if (paux > 0)
             {
@@ -679,7 +679,7 @@ namespace GalreLia.Api.Business
             // after it. The 0.4 term keeps the result positive, so at least 1 kg is always listed,
             // even with no load channel. Example: 4 channels, height 2.5: (4 × 4.351648 × 2.5 +
             // 0.4) × 0.037 = 1.62 → 2 kg.
-            pauxDecimal = ((paux_CanaletaCargaCarlibre22 * System.Convert.ToDecimal(4.351648) * height) + System.Convert.ToDecimal(0.4)) * System.Convert.ToDecimal(0.037);
+            pauxDecimal = ((paux_CanaletaCargaCarlibre22 * 4.351648M * height) + 0.4M) * 0.037M;
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal));
             if (paux > 0)
             {
@@ -701,13 +701,13 @@ namespace GalreLia.Api.Business
             pauxDecimal = paux_CanalesListon;
             if (paux_CanalListon26305 != 0)
             {
-                auxDecimal = new decimal(5) * System.Convert.ToDecimal(0.45);
+                auxDecimal = new decimal(5) * 0.45M;
             }
             else
             {
-                auxDecimal = System.Convert.ToDecimal(6.491803) * System.Convert.ToDecimal(0.45);
+                auxDecimal = 6.491803M * 0.45M;
             }
-            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal * System.Convert.ToDecimal(0.016)));
+            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal * 0.016M));
             if (paux > 0)
             {
                 produt = new PRProduct();
@@ -722,7 +722,7 @@ namespace GalreLia.Api.Business
             pauxDecimal = 0;
             auxDecimal = 0;
             // Each fixture takes 1.5 corner pieces, rounded up: 3 fixtures give 4.5 → 5.
-            pauxDecimal = lamparas * System.Convert.ToDecimal(1.5);
+            pauxDecimal = lamparas * 1.5M;
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal));
             if (paux > 0)
             {
@@ -915,13 +915,13 @@ namespace GalreLia.Api.Business
             pauxDecimal = (paux_PanelesRegulares + paux_PanelesFire);
             if (levelAcabado == 0)
             {
-                auxDecimal = System.Convert.ToDecimal(0);
+                auxDecimal = 0M;
             }
             else
             {
-                auxDecimal = System.Convert.ToDecimal(3.76);
+                auxDecimal = 3.76M;
             }
-            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal / System.Convert.ToDecimal(76.25)));
+            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal / 76.25M));
             if (paux > 0)
             {
                 produt = new PRProduct();
@@ -936,7 +936,7 @@ namespace GalreLia.Api.Business
             pauxDecimal = 0;
             auxDecimal = 0;
             // This counts water boards only and ignores the finish level.
-            pauxDecimal = paux_PanelesWater * System.Convert.ToDecimal(3.76) / System.Convert.ToDecimal(45.7);
+            pauxDecimal = paux_PanelesWater * 3.76M / 45.7M;
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal));
             if (paux > 0)
             {
@@ -953,7 +953,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             // Exterior, glass and Permabase boards share this 3'' tape, and the finish level is
             // not consulted.
-            pauxDecimal = (((paux_PanelesExterior + paux_PanelesGlass + paux_PanelesPermabase) * System.Convert.ToDecimal(3.76)) / System.Convert.ToDecimal(45.7));
+            pauxDecimal = (((paux_PanelesExterior + paux_PanelesGlass + paux_PanelesPermabase) * 3.76M) / 45.7M);
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal));
             if (paux > 0)
             {
@@ -975,35 +975,35 @@ namespace GalreLia.Api.Business
             pauxDecimal = (paux_PanelesRegulares + paux_PanelesFire) * System.Convert.ToDecimal(PlafonCalKgmetro_);
             if (levelAcabado == 0)
             {
-                auxDecimal = System.Convert.ToDecimal(0);
+                auxDecimal = 0M;
             }
 
             if (levelAcabado == 1)
             {
-                auxDecimal = System.Convert.ToDecimal(0.5);
+                auxDecimal = 0.5M;
             }
 
             if (levelAcabado == 2)
             {
-                auxDecimal = System.Convert.ToDecimal(0.55);
+                auxDecimal = 0.55M;
             }
 
             if (levelAcabado == 3)
             {
-                auxDecimal = System.Convert.ToDecimal(0.608);
+                auxDecimal = 0.608M;
             }
 
             if (levelAcabado == 4)
             {
-                auxDecimal = System.Convert.ToDecimal(0.678);
+                auxDecimal = 0.678M;
             }
 
             if (levelAcabado == 5)
             {
-                auxDecimal = System.Convert.ToDecimal(1.4);
+                auxDecimal = 1.4M;
             }
 
-            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal / System.Convert.ToDecimal(21.8)));
+            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal * auxDecimal / 21.8M));
             if (paux > 0)
             {
                 produt = new PRProduct();
@@ -1021,7 +1021,7 @@ namespace GalreLia.Api.Business
             // into 22.7 bags. Example: 7 boards give 7 × 2.9768 × 3 = 62.51 / 22.7 = 2.75 → 3
             // bags. Permabase boards are not counted here.
             pauxDecimal = (paux_PanelesWater + paux_PanelesExterior + paux_PanelesGlass) * System.Convert.ToDecimal(PlafonCalKgmetro_) * 3;
-            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal / System.Convert.ToDecimal(22.7)));
+            paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal / 22.7M));
             if (paux > 0)
             {
                 produt = new PRProduct();

@@ -106,7 +106,7 @@ namespace GalreLia.Api.Business
                 cat_Req_Thermal_LNo = Convert.ToInt32(entry.luminariasPlafone);
 
 
-                if (Cat_Thermal_Lamp_Length > 0 && Cat_Thermal_Lamp_Width > 0 && Cat_Thermal_Lamp_AX >= Convert.ToDecimal(0.15) && cat_Req_Thermal_LNo >= 0)
+                if (Cat_Thermal_Lamp_Length > 0 && Cat_Thermal_Lamp_Width > 0 && Cat_Thermal_Lamp_AX >= 0.15M && cat_Req_Thermal_LNo >= 0)
                 {
                     Response = "OK";
                 }

@@ -168,7 +168,7 @@ namespace GalreLia.Api.Business
                 {
                     // With PB, PBF or G on either face, a post spacing above 40.6 is rejected. The
                     // 40.6 limit is converted from a double.
-                    if (SpBlock > Convert.ToDecimal(40.6) && (TipoP1 == "PB" || TipoP1 == "PBF" || TipoP1 == "G" || TipoP2 == "PB" || TipoP2 == "PBF" || TipoP2 == "G"))
+                    if (SpBlock > 40.6M && (TipoP1 == "PB" || TipoP1 == "PBF" || TipoP1 == "G" || TipoP2 == "PB" || TipoP2 == "PBF" || TipoP2 == "G"))
                     {
                         resultado = "SEPARACIÓN ENTRE POSTES INCORRECTA";
                     }
