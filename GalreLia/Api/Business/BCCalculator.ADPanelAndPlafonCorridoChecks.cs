@@ -24,8 +24,8 @@ namespace GalreLia.Api.Business
                 string strTipo = "";
                 string strPresentacion = "";
 
-                strTipo= Convert.ToString(entry.ADPTipoPanel);
-                strPresentacion = Convert.ToString(entry.ADPPresentacion);
+                strTipo= entry.ADPTipoPanel;
+                strPresentacion = entry.ADPPresentacion;
 
                 //AD PANEL solo con presentacion BULTO y PREMEZCLADO
                 if (strTipo == "NO")
@@ -73,11 +73,11 @@ namespace GalreLia.Api.Business
                 intCantVent = 0;
 
                 //########## ReCast ############
-                decLong = Convert.ToDecimal(entry.ADPLongitud);
-                decAlt = Convert.ToDecimal(entry.ADPAltura);
-                decEsp = Convert.ToDecimal(entry.ADPEsp);
-                intCantPuer = Convert.ToInt32(entry.DoorCount);
-                intCantVent = Convert.ToInt32(entry.WindowCount);
+                decLong = entry.ADPLongitud;
+                decAlt = entry.ADPAltura;
+                decEsp = entry.ADPEsp;
+                intCantPuer = entry.DoorCount;
+                intCantVent = entry.WindowCount;
 
                 //## VALIDA    
                 if (decAlt > 0)
@@ -167,15 +167,15 @@ namespace GalreLia.Api.Business
 
 
             //########## ReCast ############
-            string strTipo = Convert.ToString(entry.ADPTipoPanel);
-            strPresentacion = Convert.ToString(entry.ADPPresentacion);
+            string strTipo = entry.ADPTipoPanel;
+            strPresentacion = entry.ADPPresentacion;
 
-            decLong = Convert.ToDecimal(entry.ADPLongitud);
-            decAlt = Convert.ToDecimal(entry.ADPAltura);
+            decLong = entry.ADPLongitud;
+            decAlt = entry.ADPAltura;
 
-            decimal decEsp = Convert.ToDecimal(entry.ADPEsp);
-            int intCantPuer = Convert.ToInt32(entry.DoorCount);
-            int intCantVent = Convert.ToInt32(entry.WindowCount);
+            decimal decEsp = entry.ADPEsp;
+            int intCantPuer = entry.DoorCount;
+            int intCantVent = entry.WindowCount;
             //#########################
 
 
@@ -339,9 +339,9 @@ namespace GalreLia.Api.Business
 
                 decEspPanel = 0;
 
-                decEspPanel = Convert.ToDecimal(entry.PLCEspPan);
+                decEspPanel = entry.PLCEspPan;
 
-                string strTipoPanel = Convert.ToString(entry.PLCTipoPan);
+                string strTipoPanel = entry.PLCTipoPan;
 
                 // Decimal equality ignores trailing zeros, so 15.90 matches 15.9. Thickness 15.9
                 // is accepted only with RHX, and 12.7 only with RH.
@@ -388,15 +388,15 @@ namespace GalreLia.Api.Business
                 string strTipoSusp2 = "";
                 string strAislSusp = "";
 
-                intCantPan = Convert.ToInt32(entry.PLCCantPan);
-                decEspPan = Convert.ToDecimal(entry.PLCEspPan);
-                strTipoPan = Convert.ToString(entry.PLCTipoPan);
-                intCantSusp = Convert.ToInt32(entry.PLCCantSusp);
-                strTipoSusp = Convert.ToString(entry.PLCTipoSusp);
-                decSepSusp = Convert.ToDecimal(entry.PLCSepSusp);
-                strAislSusp = Convert.ToString(entry.PLCAisSusp);
-                strTipoSusp2 = Convert.ToString(entry.PLCTipoSusp2);
-                intCantSusp2 = Convert.ToInt32(entry.PLCSepSusp2);
+                intCantPan = entry.PLCCantPan;
+                decEspPan = entry.PLCEspPan;
+                strTipoPan = entry.PLCTipoPan;
+                intCantSusp = entry.PLCCantSusp;
+                strTipoSusp = entry.PLCTipoSusp;
+                decSepSusp = entry.PLCSepSusp;
+                strAislSusp = entry.PLCAisSusp;
+                strTipoSusp2 = entry.PLCTipoSusp2;
+                intCantSusp2 = entry.PLCSepSusp2;
                 //########INPUT INFO W/O OBLIGATORY INPUT VALUES
 
 
@@ -455,15 +455,15 @@ namespace GalreLia.Api.Business
                 string strTipoSusp2 = "";
                 string strAislSusp = "";
 
-                intCantPan = Convert.ToInt32(entry.PLCCantPan);
-                decEspPan = Convert.ToDecimal(entry.PLCEspPan);
-                strTipoPan = Convert.ToString(entry.PLCTipoPan);
-                intCantSusp = Convert.ToInt32(entry.PLCCantSusp);
-                strTipoSusp = Convert.ToString(entry.PLCTipoSusp);
-                decSepSusp = Convert.ToDecimal(entry.PLCSepSusp);
-                strAislSusp = Convert.ToString(entry.PLCAisSusp);
-                strTipoSusp2 = Convert.ToString(entry.PLCTipoSusp2);
-                intCantSusp2 = Convert.ToInt32(entry.PLCSepSusp2);
+                intCantPan = entry.PLCCantPan;
+                decEspPan = entry.PLCEspPan;
+                strTipoPan = entry.PLCTipoPan;
+                intCantSusp = entry.PLCCantSusp;
+                strTipoSusp = entry.PLCTipoSusp;
+                decSepSusp = entry.PLCSepSusp;
+                strAislSusp = entry.PLCAisSusp;
+                strTipoSusp2 = entry.PLCTipoSusp2;
+                intCantSusp2 = entry.PLCSepSusp2;
                 //########INPUT INFO W/O OBLIGATORY INPUT VALUES
 
 
@@ -538,8 +538,8 @@ namespace GalreLia.Api.Business
                 // the device settings. A null or malformed string lands in the catch.
                 decLong = decimal.Parse(entry.longitudePlafone);
                 decAncho = decimal.Parse(entry.widthPlafone);
-                nivAcabados = Convert.ToInt32(entry.FinishLevel);
-                intLuminarias = Convert.ToInt32(entry.luminariasPlafone);
+                nivAcabados = entry.FinishLevel;
+                intLuminarias = entry.luminariasPlafone;
                 decAltura = decimal.Parse(entry.Height);
 
 
@@ -575,8 +575,8 @@ namespace GalreLia.Api.Business
                 // "DATOS INVALIDO" even though only height is tested.
                 decLong = decimal.Parse(entry.longitudePlafone);
                 decAncho = decimal.Parse(entry.widthPlafone);
-                nivAcabados = Convert.ToInt32(entry.FinishLevel);
-                intLuminarias = Convert.ToInt32(entry.luminariasPlafone);
+                nivAcabados = entry.FinishLevel;
+                intLuminarias = entry.luminariasPlafone;
                 decAltura = decimal.Parse(entry.Height);
 
 

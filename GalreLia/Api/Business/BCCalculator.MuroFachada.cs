@@ -68,30 +68,30 @@ public static List<PRProduct> calculateMuroFachada(CalculationEntry entry)
     decimal espesorEstructura = 0;
 
     //Entradas
-    TipoEstFach = System.Convert.ToString(entry.MFTipoEstFach);
-    PanelFach = System.Convert.ToString(entry.MFPanelFach);
-    SistFach = System.Convert.ToString(entry.MFSistFach);
-    TipoPostFach = System.Convert.ToString(entry.MFTipoPostFach);
-    SepFach = System.Convert.ToDecimal(entry.MFSepFach);
-    PostMedEntFach = System.Convert.ToString(entry.MFPostMedEntFach);
+    TipoEstFach = entry.MFTipoEstFach;
+    PanelFach = entry.MFPanelFach;
+    SistFach = entry.MFSistFach;
+    TipoPostFach = entry.MFTipoPostFach;
+    SepFach = entry.MFSepFach;
+    PostMedEntFach = entry.MFPostMedEntFach;
 
-    CuantificarCF = System.Convert.ToString(entry.MFCuantificarCF);
-    CantPanCF = System.Convert.ToInt32(entry.MFCantPanCF);
-    EspPanCF = System.Convert.ToDecimal(entry.MFEspPanCF);
-    TipPanCF = System.Convert.ToString(entry.MFTipPanCF);
-    CantBasCF = System.Convert.ToInt32(entry.MFCantBasCF);
-    TipBasCF = System.Convert.ToString(entry.MFTipBasCF);
-    SepBasCF = System.Convert.ToDecimal(entry.MFSepBasCF);
-    AisCF = System.Convert.ToString(entry.MFAisCF);
+    CuantificarCF = entry.MFCuantificarCF;
+    CantPanCF = entry.MFCantPanCF;
+    EspPanCF = entry.MFEspPanCF;
+    TipPanCF = entry.MFTipPanCF;
+    CantBasCF = entry.MFCantBasCF;
+    TipBasCF = entry.MFTipBasCF;
+    SepBasCF = entry.MFSepBasCF;
+    AisCF = entry.MFAisCF;
 
     HeightF = System.Convert.ToDecimal(entry.MFHeightF); //variable que ingresa el usuario
     LongitudF = System.Convert.ToDecimal(entry.MFLongitudF); //variable que ingresa el usuario
 
     HeightPisosF = System.Convert.ToDecimal(entry.MFHeightPisosF); //variable que ingresa el usuario
-    TipoJunta = System.Convert.ToString(entry.MFTipoJunta);
-    Windows = System.Convert.ToInt32(entry.MFWindows);
-    DimensionIzq = System.Convert.ToDecimal(entry.MFDimensionIzq);
-    DimensionDer = System.Convert.ToDecimal(entry.MFDimensionDer);
+    TipoJunta = entry.MFTipoJunta;
+    Windows = entry.MFWindows;
+    DimensionIzq = entry.MFDimensionIzq;
+    DimensionDer = entry.MFDimensionDer;
 
     // Gross wall area in m², before any opening deduction.
     m2_area = HeightF * LongitudF;

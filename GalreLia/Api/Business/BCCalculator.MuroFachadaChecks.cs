@@ -15,7 +15,7 @@ namespace GalreLia.Api.Business
                 // when their result is discarded.
                 string especificacionSepPoste = ValidaIngresoMFV26(entry);
 
-                if (Convert.ToString(entry.MFCuantificarCF) == "NO")
+                if (entry.MFCuantificarCF == "NO")
                 {
                     validacion = "OK";
                 }
@@ -49,13 +49,13 @@ namespace GalreLia.Api.Business
                 
                 string tipPanCF = "";
 
-                tipoEstFach = Convert.ToString(entry.MFTipoEstFach);
-                panelFach = Convert.ToString(entry.MFPanelFach);
-                sistFach = Convert.ToString(entry.MFSistFach);
-                tipoPostFach = Convert.ToString(entry.MFTipoPostFach);
-                sepFach = Convert.ToDecimal(entry.MFSepFach);
+                tipoEstFach = entry.MFTipoEstFach;
+                panelFach = entry.MFPanelFach;
+                sistFach = entry.MFSistFach;
+                tipoPostFach = entry.MFTipoPostFach;
+                sepFach = entry.MFSepFach;
                 
-                tipPanCF = Convert.ToString(entry.MFTipPanCF);
+                tipPanCF = entry.MFTipPanCF;
 
                 if (tipoEstFach != " " && tipoEstFach != "")
                 {
@@ -126,8 +126,8 @@ namespace GalreLia.Api.Business
                 MFHeightF = Convert.ToDecimal(entry.MFHeightF);
                 MFLongitudF = Convert.ToDecimal(entry.MFLongitudF);
                 MFHeightPisosF = Convert.ToDecimal(entry.MFHeightPisosF);
-                MFTipoJunta = Convert.ToString(entry.MFTipoJunta);
-                MFWindows = Convert.ToInt32(entry.MFWindows);
+                MFTipoJunta = entry.MFTipoJunta;
+                MFWindows = entry.MFWindows;
                 // This is computed on every call but returned only when there is at least one
                 // window. A zero-window entry gets "OK" without any dimension checks.
                 MFW39 = ValidaIngresoMFW39(entry);
@@ -207,17 +207,17 @@ namespace GalreLia.Api.Business
                 string MFCuantificarCF = "";
                 string MFTipoEstFach = "";
 
-                MFCantPanCF = Convert.ToInt32(entry.MFCantPanCF);
-                MFEspPanCF = Convert.ToDecimal(entry.MFEspPanCF);
-                MFTipPanCF = Convert.ToString(entry.MFTipPanCF);
+                MFCantPanCF = entry.MFCantPanCF;
+                MFEspPanCF = entry.MFEspPanCF;
+                MFTipPanCF = entry.MFTipPanCF;
 
-                MFCantBasCF = Convert.ToInt32(entry.MFCantBasCF);
-                MFTipBasCF = Convert.ToString(entry.MFTipBasCF);
-                MFSepBasCF = Convert.ToDecimal(entry.MFSepBasCF);
+                MFCantBasCF = entry.MFCantBasCF;
+                MFTipBasCF = entry.MFTipBasCF;
+                MFSepBasCF = entry.MFSepBasCF;
 
-                MFAisCF = Convert.ToString(entry.MFAisCF);
-                MFCuantificarCF = Convert.ToString(entry.MFCuantificarCF);
-                MFTipoEstFach = Convert.ToString(entry.MFTipoEstFach);
+                MFAisCF = entry.MFAisCF;
+                MFCuantificarCF = entry.MFCuantificarCF;
+                MFTipoEstFach = entry.MFTipoEstFach;
 
                 if (
                     (MFCantPanCF == 0) &&
@@ -314,9 +314,9 @@ namespace GalreLia.Api.Business
                 decimal MFLongitudF = 0;
                 decimal MFHeightPisosF = 0;
 
-                MFWindows = Convert.ToInt32(entry.MFWindows);
-                MFDimensionIzq = Convert.ToDecimal(entry.MFDimensionIzq);
-                MFDimensionDer = Convert.ToDecimal(entry.MFDimensionDer);
+                MFWindows = entry.MFWindows;
+                MFDimensionIzq = entry.MFDimensionIzq;
+                MFDimensionDer = entry.MFDimensionDer;
                 MFHeightF = Convert.ToDecimal(entry.MFHeightF);
                 MFLongitudF = Convert.ToDecimal(entry.MFLongitudF);
                 MFHeightPisosF = Convert.ToDecimal(entry.MFHeightPisosF);

@@ -119,36 +119,36 @@ namespace GalreLia.Api.Business
             int cAristas = entry.Aristas;
 
             // Blocking is added only when this text equals "SI" exactly.
-            cBlocks = System.Convert.ToString(entry.SolidBlocks);
+            cBlocks = entry.SolidBlocks;
 
-            cIcantP1 = System.Convert.ToInt32(entry.MICantP1);
-            cEsp1 = System.Convert.ToDecimal(entry.MIEspP1);
-            cTip_Placa1 = System.Convert.ToString(entry.MITipoP1);//nombre de la placa
+            cIcantP1 = entry.MICantP1;
+            cEsp1 = entry.MIEspP1;
+            cTip_Placa1 = entry.MITipoP1;//nombre de la placa
             // cIcantregchic multiplies every stud, track and anchor count, so zero removes all of
             // them.
-            cIcantregchic = System.Convert.ToInt32(entry.MICantB);
+            cIcantregchic = entry.MICantB;
             // cTip_Omega starts empty, so after this it holds just the stud code. Only the exact
             // codes tested below produce framing. Any other code yields boards and finishing
             // materials only.
-            cTip_Omega += System.Convert.ToString(entry.MITipoB);
+            cTip_Omega += entry.MITipoB;
 
             // Stud spacing in centimetres. Stud rates exist only for exactly 61, 40.6 and 30.48.
             // Any other value leaves the per-m² rate at 0, so only the per-opening and per-corner
             // studs are counted. Spacing is also a divisor in the blocking, Framer screw and
             // anchor counts.
-            cEsp_extra = System.Convert.ToDecimal(entry.MISepB);
-            cTip_Aislamiento = System.Convert.ToString(entry.MIAisB);
+            cEsp_extra = entry.MISepB;
+            cTip_Aislamiento = entry.MIAisB;
             // cIcantP2 can be 0 for a single-faced wall. The J trim and several screw sections
             // test it explicitly.
-            cIcantP2 = System.Convert.ToInt32(entry.MICantP2);
-            decimal cEsp2 = System.Convert.ToDecimal(entry.MIEspP2);
-            cTip_Placa2 = System.Convert.ToString(entry.MITipoP2);//nombre de la placa
+            cIcantP2 = entry.MICantP2;
+            decimal cEsp2 = entry.MIEspP2;
+            cTip_Placa2 = entry.MITipoP2;//nombre de la placa
             // Block separation is matched as text: "1/2" or "0.5", and "1/3" or
             // "0.333333333333333". Any other text adds no blocking even when cBlocks is "SI".
-            cEspBlocks = System.Convert.ToString(entry.BlockSeparation);
+            cEspBlocks = entry.BlockSeparation;
             // Finish level 0 means no paper tape and no compound. Levels 1 to 5 select the
             // compound rate further down.
-            cIgrueso = System.Convert.ToInt32(entry.FinishLevel);//nivel de acabado
+            cIgrueso = entry.FinishLevel;//nivel de acabado
             //CALCULO AREA PARED
             cAreaTotalM2 = cVMLbase * cVH;
             /// <summary>

@@ -24,24 +24,24 @@ namespace GalreLia.Api.Business
             decimal espesorP, separacionADS, separacionAL;
             int cantSuspADS, cantP;
 
-            cantP = System.Convert.ToInt32(entry.PLCCantPan);
-            espesorP = System.Convert.ToDecimal(entry.PLCEspPan);
-            tipoP = System.Convert.ToString(entry.PLCTipoPan);
+            cantP = entry.PLCCantPan;
+            espesorP = entry.PLCEspPan;
+            tipoP = entry.PLCTipoPan;
 
-            cantSuspADS = System.Convert.ToInt32(entry.PLCCantSusp);
-            tipoS = System.Convert.ToString(entry.PLCTipoSusp);
-            separacionADS = System.Convert.ToDecimal(entry.PLCSepSusp);
+            cantSuspADS = entry.PLCCantSusp;
+            tipoS = entry.PLCTipoSusp;
+            separacionADS = entry.PLCSepSusp;
 
-            string PLCAisSusp = System.Convert.ToString(entry.PLCAisSusp);
+            string PLCAisSusp = entry.PLCAisSusp;
 
-            tipoS2 = System.Convert.ToString(entry.PLCTipoSusp2);
-            separacionAL = System.Convert.ToInt32(entry.PLCSepSusp2);
+            tipoS2 = entry.PLCTipoSusp2;
+            separacionAL = entry.PLCSepSusp2;
 
             longitude = decimal.Parse(entry.longitudePlafone);
             width = decimal.Parse(entry.widthPlafone);
 
-            int levelAcabado = System.Convert.ToInt32(entry.FinishLevel);
-            int lamparas = System.Convert.ToInt32(entry.luminariasPlafone);
+            int levelAcabado = entry.FinishLevel;
+            int lamparas = entry.luminariasPlafone;
 
             // Height is used only by the calibre 12 wire count.
             height = decimal.Parse(entry.Height);
@@ -1068,11 +1068,11 @@ namespace GalreLia.Api.Business
             try
             {
                 string PLRDimPlaf, PLRTipoPlaf, PLRModeloPlaf, PLRDimSusp, PLRTipoSusp;
-                PLRDimPlaf = System.Convert.ToString(entry.PLRDimPlaf);
-                PLRTipoPlaf = System.Convert.ToString(entry.PLRTipoPlaf);
-                PLRModeloPlaf = System.Convert.ToString(entry.PLRModeloPlaf);
-                PLRDimSusp = System.Convert.ToString(entry.PLRDimSusp);
-                PLRTipoSusp = System.Convert.ToString(entry.PLRTipoSusp);
+                PLRDimPlaf = entry.PLRDimPlaf;
+                PLRTipoPlaf = entry.PLRTipoPlaf;
+                PLRModeloPlaf = entry.PLRModeloPlaf;
+                PLRDimSusp = entry.PLRDimSusp;
+                PLRTipoSusp = entry.PLRTipoSusp;
                 // Both checks run before the field tests, so an exception from either becomes
                 // "ERROR" even when a field is blank.
                 string validaDisponible = ValidaDisponibilidadPLRVQ10oV15(entry);

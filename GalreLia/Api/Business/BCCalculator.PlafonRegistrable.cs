@@ -37,15 +37,15 @@ namespace GalreLia.Api.Business
             platina = Convert.ToDecimal(entry.Height);
             // luminarias is subtracted only from tile counts. It does not reduce tees, wall
             // angles, wire or hanger angles.
-            luminarias = Convert.ToInt32(entry.luminariasPlafone);
+            luminarias = entry.luminariasPlafone;
 
             // All later tests compare these strings with ==, which is ordinal and case-sensitive.
             // A variant such as "61X61" or a value with a trailing space matches nothing.
-            PLRDimPlaf = Convert.ToString(entry.PLRDimPlaf);
-            PLRTipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-            PLRModeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-            PLRDimSusp = Convert.ToString(entry.PLRDimSusp);
-            PLRTipoSusp = Convert.ToString(entry.PLRTipoSusp);
+            PLRDimPlaf = entry.PLRDimPlaf;
+            PLRTipoPlaf = entry.PLRTipoPlaf;
+            PLRModeloPlaf = entry.PLRModeloPlaf;
+            PLRDimSusp = entry.PLRDimSusp;
+            PLRTipoSusp = entry.PLRTipoSusp;
 
             // This is the area in m², matching the tile divisors below. Tile, main-tee and
             // cross-tee counts come from it, while wall angles use longitud and ancho directly.

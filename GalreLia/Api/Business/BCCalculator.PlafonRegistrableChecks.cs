@@ -27,11 +27,11 @@ namespace GalreLia.Api.Business
                 string dimSusp;
                 string tipoSusp;
 
-                dimPlaf = Convert.ToString(entry.PLRDimPlaf);
-                tipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-                modeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-                dimSusp = Convert.ToString(entry.PLRDimSusp);
-                tipoSusp = Convert.ToString(entry.PLRTipoSusp);
+                dimPlaf = entry.PLRDimPlaf;
+                tipoPlaf = entry.PLRTipoPlaf;
+                modeloPlaf = entry.PLRModeloPlaf;
+                dimSusp = entry.PLRDimSusp;
+                tipoSusp = entry.PLRTipoSusp;
 
                 // The checks are chained: X-12 falls back to Y-12, Y-12 to Z-12, and Z-12 to
                 // AA-12. In each chain the first rejection in that order wins, and AA-12 runs once
@@ -103,7 +103,7 @@ namespace GalreLia.Api.Business
                 decimal Cat_Thermal_Lamp_Length = Convert.ToDecimal(entry.longitudePlafone);
                 Cat_Thermal_Lamp_Width = Convert.ToDecimal(entry.widthPlafone);
                 Cat_Thermal_Lamp_AX = Convert.ToDecimal(entry.Height);
-                cat_Req_Thermal_LNo = Convert.ToInt32(entry.luminariasPlafone);
+                cat_Req_Thermal_LNo = entry.luminariasPlafone;
 
 
                 if (Cat_Thermal_Lamp_Length > 0 && Cat_Thermal_Lamp_Width > 0 && Cat_Thermal_Lamp_AX >= 0.15M && cat_Req_Thermal_LNo >= 0)
@@ -142,11 +142,11 @@ namespace GalreLia.Api.Business
                 string dimSusp;
                 string tipoSusp;
 
-                dimPlaf = Convert.ToString(entry.PLRDimPlaf);
-                tipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-                modeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-                dimSusp = Convert.ToString(entry.PLRDimSusp);
-                tipoSusp = Convert.ToString(entry.PLRTipoSusp);
+                dimPlaf = entry.PLRDimPlaf;
+                tipoPlaf = entry.PLRTipoPlaf;
+                modeloPlaf = entry.PLRModeloPlaf;
+                dimSusp = entry.PLRDimSusp;
+                tipoSusp = entry.PLRTipoSusp;
 
                 // Fine Fissured and Georgian are rejected at 61 x 122 with any suspension.
                 // Fissured is rejected only at 61 x 122 together with a 9/16 width or a Suprafine,
@@ -202,11 +202,11 @@ namespace GalreLia.Api.Business
                 string dimSusp;
                 string tipoSusp;
 
-                dimPlaf = Convert.ToString(entry.PLRDimPlaf);
-                tipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-                modeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-                dimSusp = Convert.ToString(entry.PLRDimSusp);
-                tipoSusp = Convert.ToString(entry.PLRTipoSusp);
+                dimPlaf = entry.PLRDimPlaf;
+                tipoPlaf = entry.PLRTipoPlaf;
+                modeloPlaf = entry.PLRModeloPlaf;
+                dimSusp = entry.PLRDimSusp;
+                tipoSusp = entry.PLRTipoSusp;
 
                 // Because && binds tighter than ||, the Clean Room model is rejected with a 9/16
                 // width or with any suspension type other than Clean Room. The 9/16 with Prelude
@@ -254,11 +254,11 @@ namespace GalreLia.Api.Business
                 string dimSusp;
                 string tipoSusp;
 
-                dimPlaf = Convert.ToString(entry.PLRDimPlaf);
-                tipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-                modeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-                dimSusp = Convert.ToString(entry.PLRDimSusp);
-                tipoSusp = Convert.ToString(entry.PLRTipoSusp);
+                dimPlaf = entry.PLRDimPlaf;
+                tipoPlaf = entry.PLRTipoPlaf;
+                modeloPlaf = entry.PLRModeloPlaf;
+                dimSusp = entry.PLRDimSusp;
+                tipoSusp = entry.PLRTipoSusp;
 
                 if ((tipoPlaf=="Básicos" && (modeloPlaf=="Ultima*" || modeloPlaf == "Ultima**" || modeloPlaf == "Ultima" || modeloPlaf == "Dune" || modeloPlaf == "Fine Fissured" || modeloPlaf == "Georgian*"
                 || modeloPlaf == "Optima*" || modeloPlaf == "Tundra" || modeloPlaf == "Clean Room" || modeloPlaf == "Optima" || modeloPlaf == "Georgian" || modeloPlaf == "Glasliner")) ||
@@ -307,11 +307,11 @@ namespace GalreLia.Api.Business
                 string dimSusp;
                 string tipoSusp;
 
-                dimPlaf = Convert.ToString(entry.PLRDimPlaf);
-                tipoPlaf = Convert.ToString(entry.PLRTipoPlaf);
-                modeloPlaf = Convert.ToString(entry.PLRModeloPlaf);
-                dimSusp = Convert.ToString(entry.PLRDimSusp);
-                tipoSusp = Convert.ToString(entry.PLRTipoSusp);
+                dimPlaf = entry.PLRDimPlaf;
+                tipoPlaf = entry.PLRTipoPlaf;
+                modeloPlaf = entry.PLRModeloPlaf;
+                dimSusp = entry.PLRDimSusp;
+                tipoSusp = entry.PLRTipoSusp;
 
                 if ((dimPlaf == "61x61"|| dimPlaf == "61 x 61") &&(modeloPlaf == "T.R. Estándar" || modeloPlaf == "T.R. Ibiza" || modeloPlaf == "T.R. León" || modeloPlaf == "T.R. Toledo") || 
                     ((dimPlaf == "61x122" || dimPlaf=="61 x 122") && (modeloPlaf == "Cortega" || modeloPlaf == "Georgian" || modeloPlaf == "Fine Fissured" || modeloPlaf == "Georgian*")))

@@ -138,18 +138,18 @@ namespace GalreLia.Api.Business
                 string TipoP2 = "";
                 string Aislante = "";
 
-                CantP1 = Convert.ToInt32(entry.MICantP1);
-                EspP1 = Convert.ToDecimal(entry.MIEspP1);
-                TipoP1 = Convert.ToString(entry.MITipoP1);
+                CantP1 = entry.MICantP1;
+                EspP1 = entry.MIEspP1;
+                TipoP1 = entry.MITipoP1;
 
-                CantB = Convert.ToInt32(entry.MICantB);
-                TipoB = Convert.ToString(entry.MITipoB);
-                SpBlock = Convert.ToDecimal(entry.MISepB);
-                Aislante = Convert.ToString(entry.MIAisB);
+                CantB = entry.MICantB;
+                TipoB = entry.MITipoB;
+                SpBlock = entry.MISepB;
+                Aislante = entry.MIAisB;
 
-                CantP2 = Convert.ToInt32(entry.MICantP2);
-                EspP2 = Convert.ToDecimal(entry.MIEspP2);
-                TipoP2 = Convert.ToString(entry.MITipoP2);
+                CantP2 = entry.MICantP2;
+                EspP2 = entry.MIEspP2;
+                TipoP2 = entry.MITipoP2;
 
                 // An entry with every panel and profile field zero or empty counts as a valid
                 // combination.
@@ -217,12 +217,12 @@ namespace GalreLia.Api.Business
                 // non-numeric text. The catch turns that into DATO INVALIDO.
                 decimal Height = decimal.Parse(entry.WallHeight);
                 decimal Length = decimal.Parse(entry.WallLongitude);
-                Finish = Convert.ToInt32(entry.FinishLevel);
-                Aristas = Convert.ToInt32(entry.Aristas);
-                Counter1 = Convert.ToInt32(entry.DoorCount);
-                Counter2 = Convert.ToInt32(entry.WindowCount);
-                BSolida = Convert.ToString(entry.SolidBlocks);
-                BSeparation = Convert.ToString(entry.BlockSeparation);
+                Finish = entry.FinishLevel;
+                Aristas = entry.Aristas;
+                Counter1 = entry.DoorCount;
+                Counter2 = entry.WindowCount;
+                BSolida = entry.SolidBlocks;
+                BSeparation = entry.BlockSeparation;
 
                 // The first check that fails returns its message; "OK" is left only when all pass.
                 if (Height > 0)
