@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GalreLia.Shared;
 using GalreLia.Shared.ViewModels;
 
 namespace GalreLia.Api.Business
@@ -18,7 +19,7 @@ namespace GalreLia.Api.Business
             // empty product list rather than null.
             List<PRProduct> result = new List<PRProduct>();
             //MUROS INTERIORES
-            if (entry.CType == 1)
+            if (entry.CType == (int)ConstructionType.MuroInt)
             {
                 string valor1 = ValidaIngresoMI(entry);
                 string valor2 = ValidaCombinacionesMI(entry);
@@ -31,7 +32,7 @@ namespace GalreLia.Api.Business
             }
 
             //ADAPTABLE
-            if (entry.CType == 5)
+            if (entry.CType == (int)ConstructionType.ADPanel)
             {
                 string valor1 = ValidaIngresoADP(entry);
                 string valor2 = ValidaCombinacionesADP(entry);
@@ -41,10 +42,10 @@ namespace GalreLia.Api.Business
                 }
             }
 
-            // PARED CORTINA
-            if (entry.CType == 2)
+            // PLAFÓN CORRIDO
+            if (entry.CType == (int)ConstructionType.PlafonCorrido)
             {
-                // Curtain walls need all four checks to pass before calculatePLC runs.
+                // Continuous ceilings need all four checks to pass before calculatePLC runs.
                 string valor1 = ValidaIngresoPCI(entry);
                 string valor2 = ValidaCombinacionesPCI(entry);
                 string valor3 = ValidaDatosPCI(entry);
@@ -56,7 +57,7 @@ namespace GalreLia.Api.Business
             }
 
             // PLAFÓN
-            if (entry.CType == 3)
+            if (entry.CType == (int)ConstructionType.PlafonReticular)
             {
                 string valor1 = ValidaIngresoPLRQ9oV12(entry);
                 string valor2 = ValidaDisponibilidadPLRVQ10oV15(entry);
@@ -78,37 +79,34 @@ namespace GalreLia.Api.Business
 
 
             // MURO FACHADA
-            if (entry.CType == 4)
+            if (entry.CType == (int)ConstructionType.MuroFachada)
             {
-                // The names number these results 4, 2 and 3, and the error text below is built in
-                // that same 2, 4, 3 order.
-                string valor4 = ValidaCombinacionesMFS11oV12(entry);
-                string valor2 = ValidaIngresoMFQ25oV25(entry);
-                string valor3 = ValidaIngresoMFS36oV39(entry);
-                if (valor2 == "OK" && valor4 == "OK" && valor3 == "OK")
+                // The error text below is built in the order ingresoQ25, combinaciones, ingresoS36.
+                string combinaciones = ValidaCombinacionesMFS11oV12(entry);
+                string ingresoQ25 = ValidaIngresoMFQ25oV25(entry);
+                string ingresoS36 = ValidaIngresoMFS36oV39(entry);
+                if (ingresoQ25 == "OK" && combinaciones == "OK" && ingresoS36 == "OK")
                 {
                     result = calculateMuroFachada(entry);
                 }
                 // Facade walls are the only type that reports failures. The joined messages go
                 // into one product whose GUID is "error" and whose Name holds the text.
-                if (valor2 != "OK" || valor4 != "OK" || valor3 != "OK")
+                if (ingresoQ25 != "OK" || combinaciones != "OK" || ingresoS36 != "OK")
                 {
                     string errores = "";
-                    if (valor2 != "OK")
+                    if (ingresoQ25 != "OK")
                     {
-                        errores += valor2;
+                        errores += ingresoQ25;
                     }
-                    if (valor4 != "OK")
+                    if (combinaciones != "OK")
                     {
-                        errores += valor4;
+                        errores += combinaciones;
                     }
-                    if (valor3 != "OK")
+                    if (ingresoS36 != "OK")
                     {
-                        errores += valor3;
+                        errores += ingresoS36;
                     }
-                    PRProduct productp = new PRProduct();
-                    productp = new PRProduct { GUID = "error", Name = errores };
-                    result.Add(productp);
+                    result.Add(new PRProduct { GUID = "error", Name = errores });
                 }
             }
 
