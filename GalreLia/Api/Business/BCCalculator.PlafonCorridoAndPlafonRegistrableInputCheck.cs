@@ -19,7 +19,7 @@ namespace GalreLia.Api.Business
             // This equals 1.22 × 2.44, the face area in m² of every board listed below. It divides
             // the ceiling area to get a board count, and later multiplies board counts back into
             // m² for the compound and cement coating.
-            decimal PlafonCalKgmetro_ = 2.9768M;
+            decimal areaPanel = 2.9768M;
             string tipoS, tipoS2, tipoP;
             decimal espesorP, separacionADS, separacionAL;
             int cantSuspADS, cantP;
@@ -45,8 +45,6 @@ namespace GalreLia.Api.Business
 
             // Height is used only by the calibre 12 wire count.
             height = decimal.Parse(entry.Height);
-
-            PlafonCalKgmetro_ = 2.9768M;
 
             area = longitude * width;
             int paux = 0;
@@ -85,7 +83,7 @@ namespace GalreLia.Api.Business
                 // Boards per layer are multiplied by the number of layers and rounded up once.
                 // Example: 20 m² / 2.9768 = 6.72 per layer, so one layer gives 7 and two layers
                 // give 13.44 → 14.
-                pauxDecimal = ( area / PlafonCalKgmetro_ * cantP );
+                pauxDecimal = ( area / areaPanel * cantP );
             }
             else
             {
@@ -111,7 +109,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "R")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -136,7 +134,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "R")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -161,7 +159,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "LR")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -186,7 +184,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "RFC")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -211,7 +209,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "RFC")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -236,7 +234,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "RF")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -261,7 +259,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "RFX")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -286,7 +284,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "RH")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -311,7 +309,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "RHX")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -336,7 +334,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "DG")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -360,7 +358,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "DG")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -384,7 +382,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "PBF")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -408,7 +406,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "PB")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -432,7 +430,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "PB")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -456,7 +454,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 12.7M && tipoP == "RE")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -481,7 +479,7 @@ namespace GalreLia.Api.Business
             auxDecimal = 0;
             if (espesorP == 15.9M && tipoP == "REX")
             {
-                pauxDecimal = (area / PlafonCalKgmetro_ * cantP);
+                pauxDecimal = (area / areaPanel * cantP);
             }
             else
             {
@@ -972,7 +970,7 @@ namespace GalreLia.Api.Business
             // level, then divided into 21.8 kg boxes. A level outside 0–5 leaves the factor at 0,
             // so no compound is listed. Example: 7 boards at level 3 give 7 × 2.9768 × 0.608 =
             // 12.67 kg / 21.8 = 0.58 → 1 box.
-            pauxDecimal = (paux_PanelesRegulares + paux_PanelesFire) * System.Convert.ToDecimal(PlafonCalKgmetro_);
+            pauxDecimal = (paux_PanelesRegulares + paux_PanelesFire) * areaPanel;
             if (levelAcabado == 0)
             {
                 auxDecimal = 0M;
@@ -1020,7 +1018,7 @@ namespace GalreLia.Api.Business
             // Water, exterior and glass boards are converted to m², multiplied by 3, and divided
             // into 22.7 bags. Example: 7 boards give 7 × 2.9768 × 3 = 62.51 / 22.7 = 2.75 → 3
             // bags. Permabase boards are not counted here.
-            pauxDecimal = (paux_PanelesWater + paux_PanelesExterior + paux_PanelesGlass) * System.Convert.ToDecimal(PlafonCalKgmetro_) * 3;
+            pauxDecimal = (paux_PanelesWater + paux_PanelesExterior + paux_PanelesGlass) * areaPanel * 3;
             paux = System.Convert.ToInt32(Math.Ceiling(pauxDecimal / 22.7M));
             if (paux > 0)
             {
