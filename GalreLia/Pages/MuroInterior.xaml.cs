@@ -1,6 +1,7 @@
 using GalreLia.Api.Business;
 using GalreLia.ExtendedViews;
 using GalreLia.Pages.Dialogs;
+using GalreLia.Shared;
 using GalreLia.Shared.ViewModels;
 using Rg.Plugins.Popup.Extensions;
 using System;
@@ -59,136 +60,136 @@ namespace GalreLia.Pages
 				return;
 			}
 
-			// Tap1 is always "FV". Any other variable left at "" means no label matched.
-			string Tp1 = "";
-			string Tap1 = "FV";
-			string Tp2 = "";
-			string Ass = "";
-			string e1 = "";
-			string e2 = "";
-			string sep = "";
+			// aislamiento is always "FV". Any other variable left at "" means no label matched.
+			string codigoPanel1 = "";
+			string aislamiento = "FV";
+			string codigoPanel2 = "";
+			string bloquesSolidos = "";
+			string espesor1 = "";
+			string espesor2 = "";
+			string separacion = "";
 
 
 			// Maps each picker label to the code the calculator expects. All nine labels in the
-			// picker have a branch, so Tp1 is never left empty.
+			// picker have a branch, so codigoPanel1 is never left empty.
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Regular") {
-				Tp1 = "R";
+				codigoPanel1 = "R";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Light Rey") {
-				Tp1 = "LR";
+				codigoPanel1 = "LR";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Fire Rey") {
-				Tp1 = "RF";
+				codigoPanel1 = "RF";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Fire Rey C") {
-				Tp1 = "RFC";
+				codigoPanel1 = "RFC";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Fire Rey X") {
-				Tp1 = "RFX";
+				codigoPanel1 = "RFX";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Water Rey") {
-				Tp1 = "RH";
+				codigoPanel1 = "RH";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Water Rey X") {
-				Tp1 = "RHX";
+				codigoPanel1 = "RHX";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Permabase") {
-				Tp1 = "PB";
+				codigoPanel1 = "PB";
 			} 
 			if (tipoPanel1.Items [tipoPanel1.SelectedIndex].ToString () == "Permabase Flex") {
-				Tp1 = "PBF";
+				codigoPanel1 = "PBF";
 			} 
 
 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Regular") {
-				Tp2 = "R";
+				codigoPanel2 = "R";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Light Rey") {
-				Tp2 = "LR";
+				codigoPanel2 = "LR";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Fire Rey") {
-				Tp2 = "RF";
+				codigoPanel2 = "RF";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Fire Rey C") {
-				Tp2 = "RFC";
+				codigoPanel2 = "RFC";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Fire Rey X") {
-				Tp2 = "RFX";
+				codigoPanel2 = "RFX";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Water Rey") {
-				Tp2 = "RH";
+				codigoPanel2 = "RH";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Water Rey X") {
-				Tp2 = "RHX";
+				codigoPanel2 = "RHX";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Permabase") {
-				Tp2 = "PB";
+				codigoPanel2 = "PB";
 			} 
 			if (tipoPanel2.Items [tipoPanel2.SelectedIndex].ToString () == "Permabase Flex") {
-				Tp2 = "PBF";
+				codigoPanel2 = "PBF";
 			} 
 
 
 			// Any choice other than "Si" becomes "NO".
 			if (solidBlocks.Items [solidBlocks.SelectedIndex].ToString () == "Si") {
-				Ass = "SI";
+				bloquesSolidos = "SI";
 			} else {
-				Ass = "NO";
+				bloquesSolidos = "NO";
 			}
 
 			// Matches on the first four characters of the label, e.g. "12.7 mm - 1/2\"" gives
-			// "12.7". If nothing matched, e1 would stay "" and Convert.ToDecimal would throw.
+			// "12.7". If nothing matched, espesor1 would stay "" and Convert.ToDecimal would throw.
 			if (espPanel1.Items [espPanel1.SelectedIndex].ToString ().Substring (0, 4) == "12.7") {
-				e1 = "12.7";
+				espesor1 = "12.7";
 			}
 			if (espPanel1.Items [espPanel1.SelectedIndex].ToString ().Substring (0, 4) == "15.9") {
-				e1 = "15.9";
+				espesor1 = "15.9";
 			}
 
 
 			if (espPanel2.Items [espPanel2.SelectedIndex].ToString ().Substring (0, 4) == "12.7") {
-				e2 = "12.7";
+				espesor2 = "12.7";
 			}
 			if (espPanel2.Items [espPanel2.SelectedIndex].ToString ().Substring (0, 4) == "15.9") {
-				e2 = "15.9";
+				espesor2 = "15.9";
 			}
 
 			// The 12-inch option is sent as the exact metric value: 12 × 2.54 = 30.48 cm, not the
 			// 30.5 shown to the user.
 			if (sepBas.Items [sepBas.SelectedIndex].ToString ().Substring (0, 4) == "30.5") {
-				sep = "30.48";
+				separacion = "30.48";
 			}
 			if (sepBas.Items [sepBas.SelectedIndex].ToString ().Substring (0, 4) == "40.6") {
-				sep = "40.6";
+				separacion = "40.6";
 			}
 			// Only two characters are compared because this label's numeric part is "61".
 			// Substring(0, 4) would give "61 c".
 			if (sepBas.Items [sepBas.SelectedIndex].ToString ().Substring (0, 2) == "61") {
-				sep = "61";
+				separacion = "61";
 			}
 
 
 
 
 			var calculationEntry = new CalculationEntry {
-				CType = 1,
+				CType = (int) ConstructionType.MuroInt,
 				MICantP1 = Convert.ToInt32 (cantCapas.Items [cantCapas.SelectedIndex].ToString ()),
-				MIEspP1 = Convert.ToDecimal (e1, CultureInfo.InvariantCulture),
-				MITipoP1 = Tp1,
+				MIEspP1 = Convert.ToDecimal (espesor1, CultureInfo.InvariantCulture),
+				MITipoP1 = codigoPanel1,
 				MICantB = Convert.ToInt32 (cantBast.Items [cantBast.SelectedIndex].ToString ()),
 				MITipoB = tipoPoste.Items [tipoPoste.SelectedIndex].ToString (),
-				MISepB = Convert.ToDecimal (sep, CultureInfo.InvariantCulture),
-				MIAisB = Tap1,
+				MISepB = Convert.ToDecimal (separacion, CultureInfo.InvariantCulture),
+				MIAisB = aislamiento,
 				MICantP2 = Convert.ToInt32 (cantCapas2.Items [cantCapas2.SelectedIndex].ToString ()),
-				MIEspP2 = Convert.ToDecimal (e2, CultureInfo.InvariantCulture),
-				MITipoP2 = Tp2,
+				MIEspP2 = Convert.ToDecimal (espesor2, CultureInfo.InvariantCulture),
+				MITipoP2 = codigoPanel2,
 				WallHeight = height.Text,
 				WallLongitude = longitude.Text,
 				FinishLevel = Convert.ToInt32 (finishLevel.Items [finishLevel.SelectedIndex].ToString ()),
 				Aristas = Convert.ToInt32 (aristas.Text),
 				DoorCount = Convert.ToInt32 (puertas.Text),
 				WindowCount = Convert.ToInt32 (ventanas.Text),
-				SolidBlocks = Ass,
+				SolidBlocks = bloquesSolidos,
 				BlockSeparation = blockSeparation.Items [blockSeparation.SelectedIndex].ToString ()
 			};
 
@@ -216,56 +217,29 @@ namespace GalreLia.Pages
 			bool aristasIsNumeric = false;
 			bool ventanasIsNumeric = false;
 			bool puertasIsNumeric = false;
-			decimal outputDecimal = 0;
+			decimal outputDecimalLongitude = 0;
 			decimal outputDecimalHeight = 0;
 			int outputAristas = 0;
 			int outputVentanas = 0;
 			int outputPuertas = 0;
-			string capasIndex = "";
-			string espesorIndex = "";
-			string tipoPanel = "";
-			string capasIndex2 = "";
-			string espesorIndex2 = "";
-			string tipoPanel2 = "";
-			string bastidor1 = "";
-			string poste1 = "";
-			string sep1 = "";
-			string acabado = "";
-			string bloques = "";
-			string bloquesSep = "";
-
-
-			// Selected indexes are kept as strings, so "no selection" is tested as the text "-1".
-			capasIndex = cantCapas.SelectedIndex.ToString ();
-			espesorIndex = espPanel1.SelectedIndex.ToString ();
-			tipoPanel = this.tipoPanel1.SelectedIndex.ToString ();
-			capasIndex2 = this.cantCapas2.SelectedIndex.ToString ();
-			espesorIndex2 = this.espPanel2.SelectedIndex.ToString ();
-			tipoPanel2 = this.tipoPanel2.SelectedIndex.ToString ();
-			bastidor1 = this.cantBast.SelectedIndex.ToString ();
-			poste1 = this.tipoPoste.SelectedIndex.ToString ();
-			sep1 = this.sepBas.SelectedIndex.ToString ();
-			acabado = this.finishLevel.SelectedIndex.ToString ();
-			bloques = this.solidBlocks.SelectedIndex.ToString ();
-			bloquesSep = this.blockSeparation.SelectedIndex.ToString ();
 
 
 			if ((string.IsNullOrEmpty (this.longitude.Text)) || (string.IsNullOrEmpty (this.height.Text)) ||
 				(string.IsNullOrEmpty (this.aristas.Text)) || (string.IsNullOrEmpty (this.puertas.Text))|| (string.IsNullOrEmpty (this.ventanas.Text)) ||
-				(capasIndex == "-1") || (espesorIndex == "-1") || (tipoPanel == "-1") || (capasIndex2 == "-1") || (espesorIndex2 == "-1") ||
-				(tipoPanel2 == "-1") || (bastidor1 == "-1") || (poste1 == "-1") || (sep1 == "-1") || (acabado == "-1") || (bloques == "-1") || (bloquesSep == "-1")) {
+				(cantCapas.SelectedIndex == -1) || (espPanel1.SelectedIndex == -1) || (tipoPanel1.SelectedIndex == -1) || (cantCapas2.SelectedIndex == -1) || (espPanel2.SelectedIndex == -1) ||
+				(tipoPanel2.SelectedIndex == -1) || (cantBast.SelectedIndex == -1) || (tipoPoste.SelectedIndex == -1) || (sepBas.SelectedIndex == -1) || (finishLevel.SelectedIndex == -1) || (solidBlocks.SelectedIndex == -1) || (blockSeparation.SelectedIndex == -1)) {
 				return false;
 			}
 
 			//validamos los datos que sean números
-			var isWidthValid = decimal.TryParse (this.longitude.Text, out outputDecimal);
+			var isLongitudeValid = decimal.TryParse (this.longitude.Text, out outputDecimalLongitude);
 			var isHeightValid = decimal.TryParse (this.height.Text, out outputDecimalHeight);
 			aristasIsNumeric = int.TryParse (aristas.Text, out outputAristas);
 			ventanasIsNumeric = int.TryParse (ventanas.Text, out outputVentanas);
 			puertasIsNumeric = int.TryParse (puertas.Text, out outputPuertas);
 
 
-			if (isWidthValid && isHeightValid && aristasIsNumeric && ventanasIsNumeric && puertasIsNumeric) {
+			if (isLongitudeValid && isHeightValid && aristasIsNumeric && ventanasIsNumeric && puertasIsNumeric) {
 				return true;
 			}
 
