@@ -114,7 +114,7 @@ namespace GalreLia.Pages
             //MuroFachada toma en cuenta Derecha e Izquierda como sentidos opuestos, no norte-sur.
             Shared.ViewModels.CalculationEntry Entrada = new Shared.ViewModels.CalculationEntry
             {
-                CType = 4,
+                CType = (int) Shared.ConstructionType.MuroFachada,
                 MFTipoEstFach = tipEstFach.Items[tipEstFach.SelectedIndex].ToString(),
                 MFPanelFach = PanelFach,
                 MFSistFach = sistFach.Items[sistFach.SelectedIndex].ToString(),
@@ -153,9 +153,7 @@ namespace GalreLia.Pages
                 // the message to show is carried in its Name.
                 if (Resultado.Products[0].GUID == "error")
                 {
-                    string mensaje = "";
-                    mensaje = Resultado.Products[0].Name;
-                    DisplayAlert("Lo sentimos", mensaje, "OK");
+                    DisplayAlert("Lo sentimos", Resultado.Products[0].Name, "OK");
                     return;
                 }
 
@@ -166,70 +164,46 @@ namespace GalreLia.Pages
 
         bool IsDataValid()
         {
-            bool Es1decimal1 = false;
-            bool Es1decimal2 = false;
-            decimal decimal1= 0;
-            decimal decimal2= 0;
-            decimal decimal5 = 0;
-            int int1 = 0;
-            String check1;
-            String check2;
-            String check5;
-            String check6;
-            String check7;
-            String check8;
-            String check9;
-            String check10;
-            String check11;
+            bool isHeightValid = false;
+            bool isFloorHeightValid = false;
+            decimal height= 0;
+            decimal longitude= 0;
+            decimal floorHeight = 0;
+            int windowCount = 0;
 
-
-            // A SelectedIndex of -1 means nothing has been picked. The indexes are compared as
-            // text, so the check is against "-1".
-            check1 = tipEstFach.SelectedIndex.ToString();
-            check2 = panelFach.SelectedIndex.ToString();
-            check5 = sistFach.SelectedIndex.ToString();
-            check6 = tipoPostFach.SelectedIndex.ToString();
-            check7 = sepFach.SelectedIndex.ToString();
-            check8 = postMedEntFach.SelectedIndex.ToString();
-            check9 = cuantificarCF.SelectedIndex.ToString();
-            check10 = dimensionIzq.SelectedIndex.ToString();
-            check11 = dimensionDer.SelectedIndex.ToString();
-
+            // A SelectedIndex of -1 means nothing has been picked.
             if (string.IsNullOrEmpty(heightF.Text) ||
                 string.IsNullOrEmpty(longitudF.Text) ||
                 string.IsNullOrEmpty(heightPisosF.Text) ||
                 string.IsNullOrEmpty(windows.Text) ||
 
-                check1 == "-1" ||
-                check2 == "-1" ||
-                check5 == "-1" ||
-                check6 == "-1" ||
-                check7 == "-1" ||
-                check8 == "-1" ||
-                check9 == "-1" ||
-                check10 == "-1" ||
-                check11 == "-1")
+                tipEstFach.SelectedIndex == -1 ||
+                panelFach.SelectedIndex == -1 ||
+                sistFach.SelectedIndex == -1 ||
+                tipoPostFach.SelectedIndex == -1 ||
+                sepFach.SelectedIndex == -1 ||
+                postMedEntFach.SelectedIndex == -1 ||
+                cuantificarCF.SelectedIndex == -1 ||
+                dimensionIzq.SelectedIndex == -1 ||
+                dimensionDer.SelectedIndex == -1)
                 return false;
             else
             {
                 // A missing selection or empty text fails earlier. Here the wall height, the length
                 // and the floor height must parse as decimals, and the window count must parse as
                 // an integer.
-                Es1decimal1 = decimal.TryParse(heightF.Text, out decimal1);
-                bool Es1decimal3 = decimal.TryParse(longitudF.Text, out decimal2);
-                Es1decimal2 = decimal.TryParse(heightPisosF.Text, out decimal5);
+                isHeightValid = decimal.TryParse(heightF.Text, out height);
+                bool isLongitudeValid = decimal.TryParse(longitudF.Text, out longitude);
+                isFloorHeightValid = decimal.TryParse(heightPisosF.Text, out floorHeight);
 
-                bool Es1Entero1 = int.TryParse(windows.Text, out int1);
+                bool isWindowCountValid = int.TryParse(windows.Text, out windowCount);
 
-                if (Es1decimal1 && Es1decimal2 && Es1decimal3 && Es1Entero1)
+                if (isHeightValid && isFloorHeightValid && isLongitudeValid && isWindowCountValid)
                 {
-                    decimal5 = Convert.ToDecimal(heightPisosF.Text);
-                    decimal1 = Convert.ToDecimal(heightF.Text);
-
                     // The floor height must be at least 2 and no greater than the total height.
                     // For example, a total of 3 with a floor of 2.8 passes, while a total of 2.8
                     // with a floor of 3 fails.
-                    if (decimal5 >= 2 && decimal1 >= decimal5)
+                    if (floorHeight >= 2 && height >= floorHeight)
                     { return true; }
                     else
                         return false;
@@ -241,27 +215,27 @@ namespace GalreLia.Pages
 
         void Altura_Changed(object sender, EventArgs e)
         {
-            double horzHigh = 0;
+            double floorHeight = 0;
 
             // One stud type is suggested from the floor height, and it is always the only item in
             // the list. For example, 2.8 falls in the 2.6 to 3.2 band and gives 920PF20. A height
             // of 1.5 or less, including a negative value, gives 410PF20.
-            if (!string.IsNullOrWhiteSpace(heightPisosF.Text) && double.TryParse(heightPisosF.Text, out horzHigh))
+            if (!string.IsNullOrWhiteSpace(heightPisosF.Text) && double.TryParse(heightPisosF.Text, out floorHeight))
             {
                     tipoPostFach.Items.Clear();
-                if (horzHigh <= 1.5)
+                if (floorHeight <= 1.5)
                     tipoPostFach.Items.Add("410PF20");
 
-                if (horzHigh > 1.5 && horzHigh <= 2.6)
+                if (floorHeight > 1.5 && floorHeight <= 2.6)
                     tipoPostFach.Items.Add("635PF20");
 
-                if (horzHigh > 2.6 && horzHigh <= 3.2)
+                if (floorHeight > 2.6 && floorHeight <= 3.2)
                     tipoPostFach.Items.Add("920PF20");
 
-                if (horzHigh > 3.2 && horzHigh <= 4.0)
+                if (floorHeight > 3.2 && floorHeight <= 4.0)
                     tipoPostFach.Items.Add("1524PF20");
 
-                if (horzHigh > 4.0)
+                if (floorHeight > 4.0)
                     tipoPostFach.Items.Add("1524PV20");
                 // The single suggestion is preselected so the stud picker never stays at -1 after
                 // a valid height is typed.
