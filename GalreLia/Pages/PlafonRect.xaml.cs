@@ -122,7 +122,7 @@ namespace GalreLia.Pages
 			ce.widthPlafone = width.Text;
 			// Convert.ToInt32 does not throw here because IsDataValid already required this text
 			// to pass int.TryParse.
-			ce.luminariasPlafone = (Convert.ToInt32(luminarias.Text));
+			ce.luminariasPlafone = Convert.ToInt32(luminarias.Text);
 			ce.Height = "1.2";
 			ce.PLRDimPlaf = cPlaf;
 			ce.PLRTipoPlaf = tipoPlafon.Items[tipoPlafon.SelectedIndex].ToString();
@@ -224,7 +224,7 @@ namespace GalreLia.Pages
 
 		private void modPlafon_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string tSusp = "";
+			string mPlaf = "";
 			string tPlaf = "";
 
 			tipoSuspension.Items.Clear ();
@@ -234,28 +234,28 @@ namespace GalreLia.Pages
 			if (modPlafon.SelectedIndex != -1) {
 				string dPlaf = dimPlafon.Items [dimPlafon.SelectedIndex].ToString ();
 				tPlaf = tipoPlafon.Items [tipoPlafon.SelectedIndex].ToString ();
-				tSusp = modPlafon.Items [modPlafon.SelectedIndex].ToString ();
+				mPlaf = modPlafon.Items [modPlafon.SelectedIndex].ToString ();
 
 				if (dPlaf == ".61 x 1.22") {
 					if (tPlaf == "Acústicos") {
-						if (tSusp == "Dune" || tSusp == "Optima" || tSusp == "Ultima") {
+						if (mPlaf == "Dune" || mPlaf == "Optima" || mPlaf == "Ultima") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
-						if (tSusp == "Tundra" || tSusp == "Fissured" || tSusp == "Fine Fissured" 
-							|| tSusp == "Cortega" || tSusp == "Georgian") {
+						if (mPlaf == "Tundra" || mPlaf == "Fissured" || mPlaf == "Fine Fissured" 
+							|| mPlaf == "Cortega" || mPlaf == "Georgian") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
 					}
 					if (tPlaf == "Básicos") {
-						if (tSusp == "Texturey Estándar" || tSusp == "Texturey Ibiza" || tSusp == "Texturey León" || tSusp == "Texturey Toledo") {
+						if (mPlaf == "Texturey Estándar" || mPlaf == "Texturey Ibiza" || mPlaf == "Texturey León" || mPlaf == "Texturey Toledo") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
 					}
 					if (tPlaf == "C. Limpios") {
-						if (tSusp == "Clean Room") {
+						if (mPlaf == "Clean Room") {
 							tipoSuspension.Items.Add ("Clean Room");
 						}
-						if (tSusp == "Glasliner") {
+						if (mPlaf == "Glasliner") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
 					}
@@ -263,18 +263,18 @@ namespace GalreLia.Pages
 
 				if (dPlaf == ".61 x .61") {
 					if (tPlaf == "Acústicos") {
-						if (tSusp == "Dune" || tSusp == "Fine Fissured" || tSusp == "Georgian" || tSusp == "Optima" || tSusp == "Ultima" || tSusp == "Tundra") {
+						if (mPlaf == "Dune" || mPlaf == "Fine Fissured" || mPlaf == "Georgian" || mPlaf == "Optima" || mPlaf == "Ultima" || mPlaf == "Tundra") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
-						if (tSusp == "Fissured") {
+						if (mPlaf == "Fissured") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
 					}
 					if (tPlaf == "C. Limpios") {
-						if (tSusp == "Clean Room") {
+						if (mPlaf == "Clean Room") {
 							tipoSuspension.Items.Add ("Clean Room");
 						}
-						if (tSusp == "Glasliner") {
+						if (mPlaf == "Glasliner") {
 							tipoSuspension.Items.Add ("Prelude");
 						}
 					}
@@ -290,21 +290,11 @@ namespace GalreLia.Pages
 			decimal wVal = 0;
 			int luminariasVal = 0;
 
-			string vDimPlafon = "";
-			string vTipoPlafon = "";
-			string vModPlafon = "";
-			string vTipoSuspension = "";
-
 			// A picker with no selection has index -1, so any unselected picker or empty text
 			// field fails validation.
-			vDimPlafon = dimPlafon.SelectedIndex.ToString ();
-			vTipoPlafon = tipoPlafon.SelectedIndex.ToString ();
-			vModPlafon = modPlafon.SelectedIndex.ToString ();
-			vTipoSuspension = tipoSuspension.SelectedIndex.ToString ();
-
 			if (string.IsNullOrEmpty (longitude.Text) || string.IsNullOrEmpty (width.Text) 
-				|| string.IsNullOrEmpty (luminarias.Text) || vDimPlafon == "-1" || vTipoPlafon == "-1" || vModPlafon == "-1" 
-				|| vTipoSuspension == "-1") {
+				|| string.IsNullOrEmpty (luminarias.Text) || dimPlafon.SelectedIndex == -1 || tipoPlafon.SelectedIndex == -1 || modPlafon.SelectedIndex == -1 
+				|| tipoSuspension.SelectedIndex == -1) {
 				return false;
 			}
 
