@@ -69,17 +69,15 @@ namespace GalreLia.Pages
 		bool IsDataValid ()
 		{
 			decimal heightValue = 0, longitudValue = 0;
-			var index= "";
-			index = adPresentacion.SelectedIndex.ToString ();
 			if (string.IsNullOrEmpty(longitude.Text) || 
 				string.IsNullOrEmpty(height.Text) || 
-				index == "-1") {
+				adPresentacion.SelectedIndex == -1) {
 				return false;
 			}
-			bool result1 = decimal.TryParse (longitude.Text, out longitudValue);
+			bool isLongitudeValid = decimal.TryParse (longitude.Text, out longitudValue);
 
-			bool result2 = decimal.TryParse (height.Text, out heightValue);
-			if (result1 && result2) {
+			bool isHeightValid = decimal.TryParse (height.Text, out heightValue);
+			if (isLongitudeValid && isHeightValid) {
 				return true;
 			} else {
 				return false;
