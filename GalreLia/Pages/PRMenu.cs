@@ -45,8 +45,8 @@ namespace GalreLia.Pages
 			// Dismissing gives false: Muro Interior on Android, AD Panel elsewhere.
 			if (Device.OS == TargetPlatform.Android)
 			{
-				var selectedPlatform = await DisplayAlert("Elige una opción", "¿Cuál cálculo deseas realizar?", "Forrado AD Panel", "Muro Interior");
-				if (selectedPlatform)
+				var accepted = await DisplayAlert("Elige una opción", "¿Cuál cálculo deseas realizar?", "Forrado AD Panel", "Muro Interior");
+				if (accepted)
 				{
 					await Navigation.PushAsync(new ADPanel());
 				}
@@ -57,8 +57,8 @@ namespace GalreLia.Pages
 			}
 			else
 			{
-				var selectedPlatform = await DisplayAlert("Elige una opción", "¿Cuál cálculo deseas realizar?", "Muro Interior", "Forrado AD Panel");
-				if (selectedPlatform)
+				var accepted = await DisplayAlert("Elige una opción", "¿Cuál cálculo deseas realizar?", "Muro Interior", "Forrado AD Panel");
+				if (accepted)
 				{
 					await Navigation.PushAsync(new MuroInterior());
 				}
